@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using Model;
+using System.Collections;
+namespace BLL
+{
+    public class chatManager
+    {
+        public static Dictionary<String, chatModel> chats = new Dictionary<string, chatModel>();
+
+        public static chatModel getChatManager(Guid comuserid, Guid peruserid)
+        {
+            string str_comperuid = comuserid.ToString() + "_" + peruserid.ToString();
+            if (chats.ContainsKey(str_comperuid))
+            {
+                return chats[str_comperuid];
+            }
+
+            chats.Add(str_comperuid, new chatModel(comuserid,peruserid));
+            return chats[str_comperuid];
+        }
+
+        public static void delChatManager(Guid comuserid, Guid peruserid)
+        {
+            string str_comperuid = comuserid.ToString() + "_" + peruserid.ToString();
+            if (chats.ContainsKey(str_comperuid))
+            {
+                chats.Remove(str_comperuid);
+            }
+        }
+        /// <summary>
+        /// 删除该用户的所有聊天
+        /// </summary>
+        /// <param name="userid"></param>
+        public static void delChatManager(Guid userid)
+        {
+           
+            string tmpr_comperuid = userid.ToString();
+            Dictionary<String, chatModel >.Enumerator tmpiterchat = BLL.chatManager.chats.GetEnumerator();
+            while (tmpiterchat.MoveNext())
+            {
+                if (tmpiterchat.Current.Key.Contains(tmpr_comperuid))
+                {
+                    BLL.chatManager.chats.Remove(tmpiterchat.Current.Key);
+                    tmpiterchat = BLL.chatManager.chats.GetEnumerator();
+                }
+            }
+        }
+        public static bool boolChatMAnager(Guid comuserid, Guid peruserid)
+        {
+            string str_comperuid = comuserid.ToString() + "_" + peruserid.ToString();
+            if (chats.ContainsKey(str_comperuid))
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        
+
+        public static int ChatManagerCount()
+        {
+            return chats.Count;
+        }
+
+        //添加新的华人ID
+        public static Hashtable newChatQue = new Hashtable();
+        public static Hashtable addnewChatQue(Guid comuserid, Guid peruserid,string yqcontent)
+        {
+            string strcompeRMan = comuserid.ToString().Trim()+ "_" +peruserid.ToString().Trim();
+            if (!newChatQue.Contains(strcompeRMan))
+            {
+                newChatQue.Add(strcompeRMan, yqcontent);
+                    }
+            return newChatQue;
+        }
+
+        public static bool checknewChatQue(Guid comuserid, Guid peruserid)
+        {
+            string strcompeRMan = comuserid.ToString().Trim() + "_" + peruserid.ToString().Trim();
+            return newChatQue.Contains(strcompeRMan);
+        }
+
+        public static Hashtable delnewChatQue(Guid comuserid, Guid peruserid)
+        {
+            string strcompeRMan = comuserid.ToString().Trim() + "_" + peruserid.ToString().Trim();
+            newChatQue.Remove(strcompeRMan);
+
+            return newChatQue;
+        }
+        public static Hashtable delnewChatQue(Guid userid)
+        {
+     
+            string struserid = userid.ToString();
+
+            System.Collections.IDictionaryEnumerator tmpid = newChatQue.GetEnumerator();
+            while (tmpid.MoveNext())
+            {
+                if (tmpid.Key.ToString().Contains(struserid))
+                {
+                    newChatQue.Remove(tmpid.Key);
+                    tmpid = newChatQue.GetEnumerator();
+                }
+            }
+            return newChatQue;
+        }
+        public static Guid returnGuidque(System.Guid userid)
+        {
+            string struserid = userid.ToString().Trim();
+            System.Collections.IDictionaryEnumerator tmpid = newChatQue.GetEnumerator();
+            while (tmpid.MoveNext())
+            {
+                if (struserid == tmpid.Key.ToString().Split('_')[1].Trim())
+                {
+                    return new Guid(tmpid.Key.ToString().Split('_')[0].Trim());
+                }
+            }
+            return Guid.Empty;
+
+        }
+
+        public static String returnYQcontent(System.Guid fromid ,System.Guid toid)
+        {
+            string struserid = fromid.ToString().Trim()+"_"+toid.ToString().Trim();
+            return newChatQue[struserid].ToString();
+            
+        }
+      
+        public static int newChatQueCount()
+        {
+            return newChatQue.Count;
+        
+        }
+    }
+}
