@@ -162,7 +162,7 @@ namespace Common.xmlOp.DataProcessing
 						}
 					}
 					int iResault=0;
-					return DbHelperSQL.RunProcedure( DbHelperSQL.GetConnection(dataname) ,pro.GetProName(),cmdParms,ref iResault);
+					return DbHelperSQL.RunProcedure( DbHelperSQL.GetConnection(dataname) ,pro.GetProName(),cmdParms,out iResault);
 				}
 			}
 			return 0;
