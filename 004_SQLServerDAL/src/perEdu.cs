@@ -15,7 +15,7 @@ namespace SQLServerDAL
         private const string pdel = "pDeleteIdT";
         private const string pinsert = "perEdu_ADD";
         private const string plist = "pReturnDSTn";
-        private const string pGetModel = "pReturnDSTn";
+        private const string pGetModel = "perEdu_GetModel";
         private const string pupdate = "perEdu_Update";
         private const string pPageList ="pGetRecordByPage";
         private const string pListCount = "pReturnRCount";

@@ -19,7 +19,7 @@ namespace SQLServerDAL
 
         private const string plist = "pReturnDSTn";
 
-        private const string pGetModel = "pReturnDSTn";
+        private const string pGetModel = "perJobJY_GetModel";
 
         private const string pupdate = "perJobJY_Update";
 

@@ -81,7 +81,7 @@ namespace SqlServerStandIn
 		public Engine()
 		{
 			foreach (Type type in typeof(Engine).Assembly.GetTypes())
-				if (type.IsSubclassOf(typeof(SqliteFunction))) SqliteFunction.RegisterFunction(type);
+				if (type.IsSubclassOf(typeof(SqliteFunction)) && !type.IsAbstract) SqliteFunction.RegisterFunction(type);
 			db = new SqliteConnection("Data Source=:memory:");
 			db.Open();
 			Current = this;
@@ -229,7 +229,7 @@ namespace SqlServerStandIn
 					{
 						Variable v = scope.Get(s.Name);
 						object value = Eval(code, s.Start, s.End, scope);
-						if (s.Op == "+=") value = new PlusFunction().Invoke(new[] { v.Value, value });
+						if (s.Op == "+=") value = new PlusFunction().Apply(new[] { v.Value, value });
 						v.Value = v.Type.ToStore(value);
 						return false;
 					}
@@ -275,12 +275,23 @@ namespace SqlServerStandIn
 
 		object Scalar(string sql, List<object> binds)
 		{
-			using (var cmd = Command(sql, binds))
-			using (var reader = cmd.ExecuteReader())
+			object value = null;
+			try
 			{
-				if (!reader.Read()) return null;
-				return Raw(reader, 0);
+				using (var cmd = Command(sql, binds))
+				using (var reader = cmd.ExecuteReader())
+					if (reader.Read()) value = Raw(reader, 0);
 			}
+			catch (SqliteException e) { throw Translate(e, sql); }
+			RaisePending();
+			return value;
+		}
+
+		static void RaisePending()
+		{
+			Exception e = TFunction.Pending;
+			TFunction.Pending = null;
+			if (e != null) throw e;
 		}
 
 		static object Raw(SqliteDataReader reader, int i)
@@ -299,11 +310,30 @@ namespace SqlServerStandIn
 
 		int Execute(string sql, List<object> binds)
 		{
+			int count;
+			Run("SAVEPOINT stmt");
 			try
 			{
-				using (var cmd = Command(sql, binds)) return cmd.ExecuteNonQuery();
+				using (var cmd = Command(sql, binds)) count = cmd.ExecuteNonQuery();
 			}
-			catch (SqliteException e) { throw Translate(e, sql); }
+			catch (SqliteException e)
+			{
+				Run("ROLLBACK TO stmt; RELEASE stmt");
+				throw Translate(e, sql);
+			}
+			if (TFunction.Pending != null) Run("ROLLBACK TO stmt");
+			Run("RELEASE stmt");
+			RaisePending();
+			return count;
+		}
+
+		void Run(string sql)
+		{
+			using (var cmd = db.CreateCommand())
+			{
+				cmd.CommandText = sql;
+				cmd.ExecuteNonQuery();
+			}
 		}
 
 		static SqlError Translate(SqliteException e, string sql)
@@ -374,6 +404,7 @@ namespace SqlServerStandIn
 				}
 			}
 			catch (SqliteException e) { throw Translate(e, sql); }
+			RaisePending();
 			return set;
 		}
 

@@ -30,7 +30,9 @@ namespace SqlServerStandIn
 		{
 			if (IsNumber(v)) return Convert.ToDouble(v, CultureInfo.InvariantCulture);
 			double d;
-			if (double.TryParse(Convert.ToString(v, CultureInfo.InvariantCulture).Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return d;
+			string s = Convert.ToString(v, CultureInfo.InvariantCulture).Trim();
+			if (s.Length == 0) return 0;
+			if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return d;
 			throw new SqlError(245, "Conversion failed when converting the varchar value '" + v + "' to data type int.");
 		}
 
@@ -60,10 +62,30 @@ namespace SqlServerStandIn
 		}
 	}
 
-	[SqliteFunction(Name = "tplus", Arguments = 2, FuncType = FunctionType.Scalar)]
-	class PlusFunction : SqliteFunction
+	/// <summary>
+	/// A function whose error must not unwind through SQLite: it is kept, the function gives NULL,
+	/// and the Engine raises it once SQLite is done with the statement (and undoes its changes).
+	/// </summary>
+	abstract class TFunction : SqliteFunction
 	{
-		public override object Invoke(object[] a)
+		[ThreadStatic] public static Exception Pending;
+
+		public sealed override object Invoke(object[] a)
+		{
+			if (Pending != null) return null;
+			try { return Call(a); }
+			catch (Exception e) { Pending = e; return null; }
+		}
+
+		public object Apply(object[] a) { return Call(a); }
+
+		protected abstract object Call(object[] a);
+	}
+
+	[SqliteFunction(Name = "tplus", Arguments = 2, FuncType = FunctionType.Scalar)]
+	class PlusFunction : TFunction
+	{
+		protected override object Call(object[] a)
 		{
 			if (Values.IsNull(a[0]) || Values.IsNull(a[1])) return null;
 			if (Values.IsDate(a[0]) && Values.IsNumber(a[1])) return SqlType.DateText(Values.Date(a[0]).AddDays(Values.Number(a[1])));
@@ -77,9 +99,9 @@ namespace SqlServerStandIn
 	}
 
 	[SqliteFunction(Name = "tcmp", Arguments = 2, FuncType = FunctionType.Scalar)]
-	class CompareFunction : SqliteFunction
+	class CompareFunction : TFunction
 	{
-		public override object Invoke(object[] a)
+		protected override object Call(object[] a)
 		{
 			object x = a[0], y = a[1];
 			if (Values.IsNull(x) || Values.IsNull(y)) return null;
@@ -92,27 +114,27 @@ namespace SqlServerStandIn
 	}
 
 	[SqliteFunction(Name = "tnow", Arguments = 0, FuncType = FunctionType.Scalar)]
-	class NowFunction : SqliteFunction
+	class NowFunction : TFunction
 	{
-		public override object Invoke(object[] a) { return SqlType.DateText(DateTime.Now); }
+		protected override object Call(object[] a) { return SqlType.DateText(DateTime.Now); }
 	}
 
 	[SqliteFunction(Name = "tutcnow", Arguments = 0, FuncType = FunctionType.Scalar)]
-	class UtcNowFunction : SqliteFunction
+	class UtcNowFunction : TFunction
 	{
-		public override object Invoke(object[] a) { return SqlType.DateText(DateTime.UtcNow); }
+		protected override object Call(object[] a) { return SqlType.DateText(DateTime.UtcNow); }
 	}
 
 	[SqliteFunction(Name = "tnewid", Arguments = 0, FuncType = FunctionType.Scalar)]
-	class NewIdFunction : SqliteFunction
+	class NewIdFunction : TFunction
 	{
-		public override object Invoke(object[] a) { return Guid.NewGuid().ToString(); }
+		protected override object Call(object[] a) { return Guid.NewGuid().ToString(); }
 	}
 
 	[SqliteFunction(Name = "tdateadd", Arguments = 3, FuncType = FunctionType.Scalar)]
-	class DateAddFunction : SqliteFunction
+	class DateAddFunction : TFunction
 	{
-		public override object Invoke(object[] a)
+		protected override object Call(object[] a)
 		{
 			if (Values.IsNull(a[1]) || Values.IsNull(a[2])) return null;
 			DateTime d = Values.Date(a[2]);
@@ -134,9 +156,9 @@ namespace SqlServerStandIn
 	}
 
 	[SqliteFunction(Name = "tdatediff", Arguments = 3, FuncType = FunctionType.Scalar)]
-	class DateDiffFunction : SqliteFunction
+	class DateDiffFunction : TFunction
 	{
-		public override object Invoke(object[] a)
+		protected override object Call(object[] a)
 		{
 			if (Values.IsNull(a[1]) || Values.IsNull(a[2])) return null;
 			DateTime x = Values.Date(a[1]), y = Values.Date(a[2]);
@@ -158,9 +180,9 @@ namespace SqlServerStandIn
 	}
 
 	[SqliteFunction(Name = "tdatepart", Arguments = 2, FuncType = FunctionType.Scalar)]
-	class DatePartFunction : SqliteFunction
+	class DatePartFunction : TFunction
 	{
-		public override object Invoke(object[] a)
+		protected override object Call(object[] a)
 		{
 			if (Values.IsNull(a[1])) return null;
 			DateTime d = Values.Date(a[1]);
@@ -182,9 +204,9 @@ namespace SqlServerStandIn
 	}
 
 	[SqliteFunction(Name = "tconvert", Arguments = 3, FuncType = FunctionType.Scalar)]
-	class ConvertFunction : SqliteFunction
+	class ConvertFunction : TFunction
 	{
-		public override object Invoke(object[] a)
+		protected override object Call(object[] a)
 		{
 			if (Values.IsNull(a[1])) return null;
 			SqlType t = Values.Type(a[0]);
@@ -226,21 +248,21 @@ namespace SqlServerStandIn
 	}
 
 	[SqliteFunction(Name = "tstore", Arguments = 2, FuncType = FunctionType.Scalar)]
-	class StoreFunction : SqliteFunction
+	class StoreFunction : TFunction
 	{
-		public override object Invoke(object[] a) { return Values.Type(a[0]).ToStore(a[1]); }
+		protected override object Call(object[] a) { return Values.Type(a[0]).ToStore(a[1]); }
 	}
 
 	[SqliteFunction(Name = "tlen", Arguments = 1, FuncType = FunctionType.Scalar)]
-	class LenFunction : SqliteFunction
+	class LenFunction : TFunction
 	{
-		public override object Invoke(object[] a) { return Values.IsNull(a[0]) ? null : (object)(long)SqlType.Text(a[0]).TrimEnd(' ').Length; }
+		protected override object Call(object[] a) { return Values.IsNull(a[0]) ? null : (object)(long)SqlType.Text(a[0]).TrimEnd(' ').Length; }
 	}
 
 	[SqliteFunction(Name = "tright", Arguments = 2, FuncType = FunctionType.Scalar)]
-	class RightFunction : SqliteFunction
+	class RightFunction : TFunction
 	{
-		public override object Invoke(object[] a)
+		protected override object Call(object[] a)
 		{
 			if (Values.IsNull(a[0]) || Values.IsNull(a[1])) return null;
 			string s = SqlType.Text(a[0]);
@@ -250,8 +272,8 @@ namespace SqlServerStandIn
 	}
 
 	[SqliteFunction(Name = "tobject", Arguments = 1, FuncType = FunctionType.Scalar)]
-	class ObjectFunction : SqliteFunction
+	class ObjectFunction : TFunction
 	{
-		public override object Invoke(object[] a) { return Engine.Current.HasObject(SqlType.Text(a[0])) ? (object)1L : null; }
+		protected override object Call(object[] a) { return Engine.Current.HasObject(SqlType.Text(a[0])) ? (object)1L : null; }
 	}
 }
