@@ -743,7 +743,7 @@ GO
 
 CREATE TABLE perpostapply (
 	iApplyId int IDENTITY(1,1) PRIMARY KEY,
-	dateHfTime smalldatetime NULL DEFAULT (getdate()),
+	dateHfTime smalldatetime NULL,
 	vczptitle varchar(50) NULL,
 	vcjltitle varchar(50) NULL,
 	UserId uniqueidentifier NULL,
@@ -793,7 +793,7 @@ CREATE TABLE compostApplyH (
 	bitjl bit NULL DEFAULT (0),
 	dateApplyTime smalldatetime NULL DEFAULT (getdate()),
 	textapply text NULL,
-	dateHfTime smalldatetime NULL DEFAULT (getdate())
+	dateHfTime smalldatetime NULL
 )
 GO
 
@@ -1336,17 +1336,16 @@ CREATE TABLE tzx (
 )
 GO
 
+-- 增加一条资讯，返回其编号
 CREATE PROCEDURE pAddZx
 	@tuid uniqueidentifier,
 	@tzTitle varchar(50),
 	@tzclassid int,
 	@tzContent text
 AS
-	UPDATE tzx SET
-		tzTitle = @tzTitle,
-		tzclassid = @tzclassid,
-		tzContent = @tzContent
-	WHERE tuid = @tuid
+	INSERT INTO tzx (tuid, tzTitle, tzclassid, tzContent)
+	VALUES (@tuid, @tzTitle, @tzclassid, @tzContent)
+	RETURN SCOPE_IDENTITY()
 GO
 
 CREATE PROCEDURE tzx_Update
