@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
 # Builds every part, starts the SQL Server stand-in on 127.0.0.1,14330 with the database
-# script, runs all tests under Mono, and stops the stand-in.
+# script and the sign-in tables, runs all tests under Mono, and stops the stand-in.
 set -eu
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Backend.slnx -nologo -v quiet
-mono stubs/SqlServer/bin/Debug/SqlServer.exe 14330 008_Database/database.sql > stubs/SqlServer/bin/standin.log 2>&1 &
+mono stubs/SqlServer/bin/Debug/SqlServer.exe 14330 008_Database/database.sql stubs/Membership/aspnet.sql > stubs/SqlServer/bin/standin.log 2>&1 &
 standin=$!
 trap 'kill $standin 2>/dev/null || true' EXIT
 for i in $(seq 1 100); do

@@ -1394,3 +1394,16 @@ GO
 INSERT INTO common_data (common_img, common_name)
 VALUES (0x47494638396101000100800000FFFFFF00000021F90401000000002C00000000010001000002024401003B, 'noPhoto.gif')
 GO
+
+-- 统计：每天新增的简历数、每天发布的职位数
+CREATE PROCEDURE pReturnperjlalany
+AS
+	SELECT CONVERT(char(10), dateJLAdd, 120) AS adddate, COUNT(*) AS jlcount
+	FROM perjl GROUP BY CONVERT(char(10), dateJLAdd, 120) ORDER BY adddate
+GO
+
+CREATE PROCEDURE pReturnpostjlalany
+AS
+	SELECT CONVERT(char(10), vcPostTime, 120) AS adddate, COUNT(*) AS postcount
+	FROM comAddZP GROUP BY CONVERT(char(10), vcPostTime, 120) ORDER BY adddate
+GO

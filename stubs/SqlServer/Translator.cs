@@ -112,7 +112,7 @@ namespace SqlServerStandIn
 					sb.Append("\"" + column + "\" = " + Store(table, column, Compare()));
 					continue;
 				}
-				sb.Append(Compare());
+				sb.Append(" " + Compare());
 			}
 			if (limit != null) sb.Append(" LIMIT " + limit);
 			return sb.ToString();
@@ -298,6 +298,12 @@ namespace SqlServerStandIn
 		List<string> Args()
 		{
 			Expect("(");
+			return Rest();
+		}
+
+		/// <summary>The arguments after the first, up to and with the closing parenthesis.</summary>
+		List<string> Rest()
+		{
 			var args = new List<string>();
 			while (!AtOp(")"))
 			{
@@ -338,8 +344,7 @@ namespace SqlServerStandIn
 						string part = "'" + Cur.Text.ToLowerInvariant() + "'";
 						p++;
 						Expect(",");
-						p--;
-						var rest = Args();
+						var rest = Rest();
 						return "t" + upper.ToLowerInvariant() + "(" + part + ", " + string.Join(", ", rest) + ")";
 					}
 				case "YEAR": case "MONTH": case "DAY": return "tdatepart('" + upper.ToLowerInvariant() + "', " + Args()[0] + ")";
@@ -348,8 +353,7 @@ namespace SqlServerStandIn
 						Expect("(");
 						string type = TypeText(true);
 						Expect(",");
-						p--;
-						var rest = Args();
+						var rest = Rest();
 						return "tconvert(" + type + ", " + rest[0] + ", " + (rest.Count > 1 ? rest[1] : "NULL") + ")";
 					}
 				case "CAST":
