@@ -1407,3 +1407,113 @@ AS
 	SELECT CONVERT(char(10), vcPostTime, 120) AS adddate, COUNT(*) AS postcount
 	FROM comAddZP GROUP BY CONVERT(char(10), vcPostTime, 120) ORDER BY adddate
 GO
+
+-- 人才搜索：每个条件为空（两个位为 0）时不参与筛选；选项值取自 BLL.hashTablev
+--   @jlupdate 简历更新天数（JLupdateDate，如 c7），@jlzw 职务类别，@xl 学历（EduClass，如 d3，
+--   @checkGXL 为 1 时含更高学历），@jlarea 工作城市，@keyvalues 简历标题或自我评价中的关键字，
+--   @workjy 工作年限（gzjy2，如 d2，@checkMoreJy 为 1 时含更多年限），@peryear1/@peryear2 年龄范围，
+--   @yynl 语言，@zwcd 职位级别（nowZWclass，0 为不限），@vcPostXZ 工作性质，@vcPostSalary 期望薪金（yxfw，如 d2000-2999）
+CREATE PROCEDURE pSearchDSper
+	@jlupdate varchar(50) = '',
+	@jlzw varchar(100) = '',
+	@xl varchar(50) = '',
+	@checkGXL bit = 0,
+	@jlarea varchar(100) = '',
+	@keyvalues varchar(20) = '',
+	@workjy varchar(50) = '',
+	@checkMoreJy bit = 0,
+	@peryear1 varchar(50) = '',
+	@peryear2 varchar(50) = '',
+	@yynl varchar(20) = '',
+	@zwcd varchar(20) = '',
+	@vcPostXZ varchar(50) = '',
+	@vcPostSalary varchar(20) = ''
+AS
+	DECLARE @days int, @years int, @edu int, @salaryFrom money, @salaryTo varchar(20)
+	SET NOCOUNT ON
+	SET @jlupdate = ISNULL(@jlupdate, '')
+	SET @jlzw = ISNULL(@jlzw, '')
+	SET @xl = ISNULL(@xl, '')
+	SET @jlarea = ISNULL(@jlarea, '')
+	SET @keyvalues = ISNULL(@keyvalues, '')
+	SET @workjy = ISNULL(@workjy, '')
+	SET @peryear1 = ISNULL(@peryear1, '')
+	SET @peryear2 = ISNULL(@peryear2, '')
+	SET @yynl = ISNULL(@yynl, '')
+	SET @zwcd = ISNULL(@zwcd, '')
+	SET @vcPostXZ = ISNULL(@vcPostXZ, '')
+	SET @vcPostSalary = ISNULL(@vcPostSalary, '')
+	SET @days = CASE WHEN @jlupdate = '' THEN 0 ELSE CAST(SUBSTRING(@jlupdate, 2, 10) AS int) END
+	SET @edu = CASE WHEN @xl = '' THEN 0 ELSE CAST(SUBSTRING(@xl, 2, 10) AS int) END
+	SET @years = CASE WHEN @workjy = '' OR SUBSTRING(@workjy, 2, 10) = '不限' THEN -1 ELSE CAST(SUBSTRING(@workjy, 2, 10) AS int) END
+	IF @vcPostSalary <> '' AND CHARINDEX('-', @vcPostSalary) > 0
+	BEGIN
+		SET @salaryFrom = CAST(SUBSTRING(@vcPostSalary, 2, CHARINDEX('-', @vcPostSalary) - 2) AS money)
+		SET @salaryTo = SUBSTRING(@vcPostSalary, CHARINDEX('-', @vcPostSalary) + 1, 20)
+	END
+	SELECT j.*, p.vcPerName, p.chPerSex, p.datePerBir, p.vcEdu, p.vcAddress
+	FROM perjl j JOIN perCommonData p ON p.UserId = j.UserId
+	WHERE (@days = 0 OR j.dateJLupdate >= DATEADD(day, -@days, GETDATE()))
+		AND (@jlzw = '' OR j.vcZWClassId = @jlzw)
+		AND (@xl = '' OR p.vcEdu = @xl OR (@checkGXL = 1 AND CAST(SUBSTRING(p.vcEdu, 2, 10) AS int) >= @edu))
+		AND (@jlarea = '' OR j.vcCityId = @jlarea)
+		AND (@keyvalues = '' OR j.vcJLTitle LIKE '%' + @keyvalues + '%' OR j.textJLPJ LIKE '%' + @keyvalues + '%')
+		AND (@years = -1 OR j.iJLJobYear = @years OR (@checkMoreJy = 1 AND j.iJLJobYear >= @years))
+		AND (@peryear1 = '' OR DATEDIFF(year, p.datePerBir, GETDATE()) >= CAST(@peryear1 AS int))
+		AND (@peryear2 = '' OR DATEDIFF(year, p.datePerBir, GETDATE()) <= CAST(@peryear2 AS int))
+		AND (@yynl = '' OR j.vcYY1 = @yynl OR j.vcYY2 = @yynl)
+		AND (@zwcd = '' OR @zwcd = '0' OR j.vcJLJobZY = @zwcd)
+		AND (@vcPostXZ = '' OR j.vcJLJobXZ = @vcPostXZ)
+		AND (@salaryFrom IS NULL OR @salaryFrom = 0 AND @salaryTo = '0'
+			OR j.mJLHopeXS >= @salaryFrom AND (@salaryTo = '+' OR j.mJLHopeXS <= CAST(@salaryTo AS money)))
+	ORDER BY j.dateJLupdate DESC
+GO
+
+-- 职位搜索：每个条件为空时不参与筛选；选项值取自 BLL.hashTablev
+--   @vcPostClass 职位类别，@vcPostHYClass 企业行业，@vcPostAddress 工作城市，@vcPostKey 职位名称、描述或企业名称中的关键字，
+--   @vcPostTime 发布天数（PerupdateDate，如 c7），@vcComGM 公司规模（CommpanyGM），@vcPostSalary 薪资，@vcPostXZ 职位性质，
+--   @vcPostWorkHis 工作经验（gzjy），@vcXLId 学历（EduClass），@vcRoles 发布企业的角色（以逗号分隔，如 企业会员）
+CREATE PROCEDURE pSearchDSpost
+	@vcPostClass varchar(50) = '',
+	@vcPostHYClass varchar(50) = '',
+	@vcPostAddress varchar(50) = '',
+	@vcPostKey varchar(100) = '',
+	@vcPostTime varchar(50) = '',
+	@vcComGM varchar(50) = '',
+	@vcPostSalary varchar(50) = '',
+	@vcPostXZ varchar(50) = '',
+	@vcPostWorkHis varchar(50) = '',
+	@vcXLId varchar(50) = '',
+	@vcRoles varchar(200) = ''
+AS
+	DECLARE @days int
+	SET NOCOUNT ON
+	SET @vcPostClass = ISNULL(@vcPostClass, '')
+	SET @vcPostHYClass = ISNULL(@vcPostHYClass, '')
+	SET @vcPostAddress = ISNULL(@vcPostAddress, '')
+	SET @vcPostKey = ISNULL(@vcPostKey, '')
+	SET @vcPostTime = ISNULL(@vcPostTime, '')
+	SET @vcComGM = ISNULL(@vcComGM, '')
+	SET @vcPostSalary = ISNULL(@vcPostSalary, '')
+	SET @vcPostXZ = ISNULL(@vcPostXZ, '')
+	SET @vcPostWorkHis = ISNULL(@vcPostWorkHis, '')
+	SET @vcXLId = ISNULL(@vcXLId, '')
+	SET @vcRoles = ISNULL(@vcRoles, '')
+	SET @days = CASE WHEN @vcPostTime = '' THEN 0 ELSE CAST(SUBSTRING(@vcPostTime, 2, 10) AS int) END
+	SELECT z.*, c.vcComName, c.vcComGM, c.vcHYId
+	FROM comAddZP z LEFT JOIN comCommonData c ON c.UserId = z.UserId
+	WHERE (@vcPostClass = '' OR z.vcPostClass = @vcPostClass)
+		AND (@vcPostHYClass = '' OR c.vcHYId = @vcPostHYClass)
+		AND (@vcPostAddress = '' OR z.vcCityId = @vcPostAddress)
+		AND (@vcPostKey = '' OR z.vcPostName LIKE '%' + @vcPostKey + '%' OR z.textPostContent LIKE '%' + @vcPostKey + '%'
+			OR c.vcComName LIKE '%' + @vcPostKey + '%')
+		AND (@days = 0 OR z.vcPostTime >= DATEADD(day, -@days, GETDATE()))
+		AND (@vcComGM = '' OR c.vcComGM = @vcComGM)
+		AND (@vcPostSalary = '' OR z.vcPostSalary = @vcPostSalary)
+		AND (@vcPostXZ = '' OR z.vcPostXZ = @vcPostXZ)
+		AND (@vcPostWorkHis = '' OR z.vcPostWorkHis = @vcPostWorkHis)
+		AND (@vcXLId = '' OR z.vcXLId = @vcXLId)
+		AND (@vcRoles = '' OR z.UserId IN (SELECT ur.UserId FROM aspnet_UsersInRoles ur JOIN aspnet_Roles r ON r.RoleId = ur.RoleId
+			WHERE ',' + @vcRoles + ',' LIKE '%,' + r.RoleName + ',%'))
+	ORDER BY z.vcPostTime DESC
+GO
