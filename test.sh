@@ -14,4 +14,8 @@ for i in $(seq 1 100); do
 	sleep 0.2
 done
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-mono "$runner" tests/bin/Debug/Tests.dll -noshadow
+set +e
+mono "$runner" tests/bin/Debug/Tests.dll -noshadow | tee tests/bin/xunit.log
+status=${PIPESTATUS[0]}
+awk '/Tests  Total:/ { gsub(",", ""); print ($3 - $5 - $7 - $9) " passed, " ($5 + $7) " failed, " $9 " skipped" }' tests/bin/xunit.log
+exit $status

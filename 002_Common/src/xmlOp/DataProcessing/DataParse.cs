@@ -187,9 +187,9 @@ namespace Common.xmlOp.DataProcessing
 					return System.DBNull.Value;
 			}
 
-			// Case labels are SqlDbType values: 3 Char, 10 NChar, 11 NText, 12 NVarChar, 17 Text,
-			// 22 VarChar, 4 DateTime, 14 SmallDateTime, 15 SmallInt, 8 Int, 0 BigInt, 2 Bit, 5
-			// Decimal, 9 Money, 16 SmallMoney, 6 Float, 13 Real.
+			// Case labels are SqlDbType values: 3 Char, 10 NChar, 11 NText, 12 NVarChar, 18 Text,
+			// 22 VarChar, 4 DateTime, 15 SmallDateTime, 16 SmallInt, 8 Int, 0 BigInt, 2 Bit, 5
+			// Decimal, 9 Money, 17 SmallMoney, 6 Float, 13 Real.
 			object outvalue = null;
 			switch(DataType)
 			{
@@ -198,7 +198,7 @@ namespace Common.xmlOp.DataProcessing
 				case 10:
 				case 11:
 				case 12:
-				case 17:
+				case 18:
 				case 22:
 					// Length is counted in chars after trimming, so Size 10 rejects an 11-char
 					// value.
@@ -208,7 +208,7 @@ namespace Common.xmlOp.DataProcessing
 					outvalue = strValue;
 					break;
 				case 4:
-				case 14:
+				case 15:
 					try
 					{
 						// A null provider means the current culture, so month and day names follow
@@ -221,7 +221,7 @@ namespace Common.xmlOp.DataProcessing
 							para.GetIndex(),strValue ));
 					}
 					break;
-				case 15:
+				case 16:
 					try
 					{
 						outvalue = short.Parse(strValue);
@@ -279,7 +279,7 @@ namespace Common.xmlOp.DataProcessing
 				// setting.
 				case 5:
 				case 9:
-				case 16:
+				case 17:
 					try
 					{
 						outvalue = decimal.Parse(strValue);
