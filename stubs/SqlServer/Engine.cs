@@ -1,6 +1,6 @@
 // Stand-in for SQL Server: runs T-SQL batches and stored procedures over SQLite
 // (Mono.Data.Sqlite). It keeps the tables, the procedures created by the scripts it loads,
-// variables, IF/WHILE/BEGIN...END, RETURN, EXEC of procedures, EXEC(@sql) and sp_executesql.
+// variables, IF/BEGIN...END, RETURN, EXEC of procedures, EXEC(@sql) and sp_executesql.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,7 +73,6 @@ namespace SqlServerStandIn
 
 	public partial class Engine
 	{
-		public static Engine Current;
 		readonly SqliteConnection db;
 		readonly Dictionary<string, List<Column>> tables = new Dictionary<string, List<Column>>(StringComparer.OrdinalIgnoreCase);
 		readonly Dictionary<string, Procedure> procedures = new Dictionary<string, Procedure>(StringComparer.OrdinalIgnoreCase);
@@ -84,7 +83,6 @@ namespace SqlServerStandIn
 				if (type.IsSubclassOf(typeof(SqliteFunction)) && !type.IsAbstract) SqliteFunction.RegisterFunction(type);
 			db = new SqliteConnection("Data Source=:memory:");
 			db.Open();
-			Current = this;
 		}
 
 		public IEnumerable<Column> Columns(string table)
@@ -100,12 +98,6 @@ namespace SqlServerStandIn
 			if (!tables.TryGetValue(table, out list)) return null;
 			var col = list.FirstOrDefault(c => c.Name.Equals(column, StringComparison.OrdinalIgnoreCase));
 			return col == null ? null : col.Type;
-		}
-
-		public bool HasObject(string name)
-		{
-			name = name.Split('.').Last().Trim('[', ']');
-			return tables.ContainsKey(name) || procedures.ContainsKey(name);
 		}
 
 		public void RunScript(string script)
@@ -214,13 +206,6 @@ namespace SqlServerStandIn
 				case "if":
 					if (Condition(code, s, scope)) return Run(code, s.Then, scope);
 					return s.Else != null && Run(code, s.Else, scope);
-				case "while":
-					for (int guard = 0; Condition(code, s, scope); guard++)
-					{
-						if (guard > 100000) throw new SqlError(50000, "WHILE ran too long in the stand-in.");
-						if (Run(code, s.Then, scope)) return true;
-					}
-					return false;
 				case "declare":
 					foreach (var d in s.Declares)
 						scope.Declare(d.Name, d.Type, d.Start < 0 ? null : Eval(code, d.Start, d.End, scope));
@@ -228,9 +213,7 @@ namespace SqlServerStandIn
 				case "set":
 					{
 						Variable v = scope.Get(s.Name);
-						object value = Eval(code, s.Start, s.End, scope);
-						if (s.Op == "+=") value = new PlusFunction().Apply(new[] { v.Value, value });
-						v.Value = v.Type.ToStore(value);
+						v.Value = v.Type.ToStore(Eval(code, s.Start, s.End, scope));
 						return false;
 					}
 				case "nocount": scope.NoCount = s.Name == "ON"; return false;
@@ -238,15 +221,8 @@ namespace SqlServerStandIn
 					scope.Return = s.Start < s.End ? Convert.ToInt32(Eval(code, s.Start, s.End, scope) ?? 0L) : 0;
 					return true;
 				case "exec": Exec(code, s, scope); return false;
-				case "raiserror":
-					throw new SqlError(50000, SqlType.Text(Eval(code, s.Start, s.End, scope)));
 				case "createproc": CreateProcedure(code, s); return false;
 				case "createtable": CreateTable(code, s); return false;
-				case "droptable":
-					Execute("DROP TABLE IF EXISTS \"" + s.Name + "\"", new List<object>());
-					tables.Remove(s.Name);
-					return false;
-				case "dropproc": procedures.Remove(s.Name); return false;
 				case "sql": Sql(code, s, scope); return false;
 			}
 			return false;
@@ -255,14 +231,14 @@ namespace SqlServerStandIn
 		bool Condition(Code code, Stmt s, Scope scope)
 		{
 			var tr = new Translator(code.T, s.Start, s.End, scope, this);
-			string sql = "SELECT CASE WHEN " + tr.Expression() + " THEN 1 ELSE 0 END";
+			string sql = "SELECT CASE WHEN " + tr.Statement() + " THEN 1 ELSE 0 END";
 			return Convert.ToInt64(Scalar(sql, tr.Binds)) == 1;
 		}
 
 		object Eval(Code code, int start, int end, Scope scope)
 		{
 			var tr = new Translator(code.T, start, end, scope, this);
-			return Scalar("SELECT " + tr.Expression(), tr.Binds);
+			return Scalar("SELECT " + tr.Statement(), tr.Binds);
 		}
 
 		SqliteCommand Command(string sql, List<object> binds)
@@ -356,7 +332,7 @@ namespace SqlServerStandIn
 			}
 			var tr = new Translator(t, s.Start, s.End, scope, this);
 			string sql = tr.Statement();
-			if (t[s.Start].Is("SELECT") || t[s.Start].Is("WITH"))
+			if (t[s.Start].Is("SELECT"))
 			{
 				ResultSet set = Query(sql, tr.Binds);
 				scope.RowCount = set.Rows.Count;
@@ -469,8 +445,6 @@ namespace SqlServerStandIn
 				scope.RowCount = inner.RowCount;
 				return;
 			}
-			string status = null;
-			if (t[i].Kind == Kind.Var && i + 1 < s.End && t[i + 1].IsOp("=")) { status = t[i].Text; i += 2; }
 			string name = t[i++].Text;
 			while (i < s.End && t[i].IsOp(".")) { name = t[i + 1].Text; i += 2; }
 			var args = new List<Arg>();
@@ -496,13 +470,12 @@ namespace SqlServerStandIn
 				if (i < s.End && t[i].IsOp(",")) i++;
 				args.Add(arg);
 			}
-			int rc = Call(name, args, scope.Result);
+			Call(name, args, scope.Result);
 			foreach (var pair in outputs)
 			{
 				Variable v = scope.Get(pair.Value);
 				v.Value = v.Type.ToStore(pair.Key.Value);
 			}
-			if (status != null) { Variable v = scope.Get(status); v.Value = v.Type.ToStore((long)rc); }
 		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server: the T-SQL semantics that SQLite lacks, as SQLite functions
 // (the Translator calls them): + on strings and numbers, comparisons with SQL Server's
-// conversions, GETDATE, DATEADD, DATEDIFF, DATEPART, CONVERT and CAST with date styles.
+// conversions, GETDATE, DATEADD, DATEDIFF, CONVERT and CAST with date styles.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -49,10 +49,8 @@ namespace SqlServerStandIn
 				case "yy": case "yyyy": case "year": return "year";
 				case "qq": case "q": case "quarter": return "quarter";
 				case "mm": case "m": case "month": return "month";
-				case "dy": case "y": case "dayofyear": return "dayofyear";
 				case "dd": case "d": case "day": return "day";
 				case "wk": case "ww": case "week": return "week";
-				case "dw": case "w": case "weekday": return "weekday";
 				case "hh": case "hour": return "hour";
 				case "mi": case "n": case "minute": return "minute";
 				case "ss": case "s": case "second": return "second";
@@ -76,8 +74,6 @@ namespace SqlServerStandIn
 			try { return Call(a); }
 			catch (Exception e) { Pending = e; return null; }
 		}
-
-		public object Apply(object[] a) { return Call(a); }
 
 		protected abstract object Call(object[] a);
 	}
@@ -179,30 +175,6 @@ namespace SqlServerStandIn
 		static long Trunc(DateTime d, long unit) { return d.Ticks - d.Ticks % unit; }
 	}
 
-	[SqliteFunction(Name = "tdatepart", Arguments = 2, FuncType = FunctionType.Scalar)]
-	class DatePartFunction : TFunction
-	{
-		protected override object Call(object[] a)
-		{
-			if (Values.IsNull(a[1])) return null;
-			DateTime d = Values.Date(a[1]);
-			switch (Values.Part(a[0]))
-			{
-				case "year": return (long)d.Year;
-				case "quarter": return (long)((d.Month - 1) / 3 + 1);
-				case "month": return (long)d.Month;
-				case "dayofyear": return (long)d.DayOfYear;
-				case "week": return (long)CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(d, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
-				case "weekday": return (long)d.DayOfWeek + 1;
-				case "hour": return (long)d.Hour;
-				case "minute": return (long)d.Minute;
-				case "second": return (long)d.Second;
-				case "millisecond": return (long)d.Millisecond;
-				default: return (long)d.Day;
-			}
-		}
-	}
-
 	[SqliteFunction(Name = "tconvert", Arguments = 3, FuncType = FunctionType.Scalar)]
 	class ConvertFunction : TFunction
 	{
@@ -257,23 +229,5 @@ namespace SqlServerStandIn
 	class LenFunction : TFunction
 	{
 		protected override object Call(object[] a) { return Values.IsNull(a[0]) ? null : (object)(long)SqlType.Text(a[0]).TrimEnd(' ').Length; }
-	}
-
-	[SqliteFunction(Name = "tright", Arguments = 2, FuncType = FunctionType.Scalar)]
-	class RightFunction : TFunction
-	{
-		protected override object Call(object[] a)
-		{
-			if (Values.IsNull(a[0]) || Values.IsNull(a[1])) return null;
-			string s = SqlType.Text(a[0]);
-			int n = Math.Max(0, Math.Min(s.Length, (int)Values.Number(a[1])));
-			return s.Substring(s.Length - n);
-		}
-	}
-
-	[SqliteFunction(Name = "tobject", Arguments = 1, FuncType = FunctionType.Scalar)]
-	class ObjectFunction : TFunction
-	{
-		protected override object Call(object[] a) { return Engine.Current.HasObject(SqlType.Text(a[0])) ? (object)1L : null; }
 	}
 }

@@ -30,8 +30,7 @@ namespace SqlServerStandIn
 		public List<Stmt> Stmts = new List<Stmt>();
 
 		static readonly HashSet<string> Starts = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
-			"SELECT", "INSERT", "UPDATE", "DELETE", "DECLARE", "SET", "IF", "ELSE", "WHILE", "BEGIN", "END", "RETURN", "EXEC",
-			"EXECUTE", "PRINT", "CREATE", "DROP", "ALTER", "RAISERROR", "COMMIT", "ROLLBACK", "TRUNCATE", "WITH" };
+			"SELECT", "INSERT", "UPDATE", "DELETE", "DECLARE", "SET", "IF", "ELSE", "BEGIN", "END", "RETURN", "EXEC", "EXECUTE", "CREATE" };
 
 		public static Code Parse(string sql)
 		{
@@ -87,7 +86,6 @@ namespace SqlServerStandIn
 				else if (t.Is("VALUES")) body = true;
 				else if (t.Is("SELECT") && ((first.Is("INSERT") && !body) || T[i - 1].Is("UNION") || T[i - 1].Is("ALL") || T[i - 1].Is("EXCEPT") || T[i - 1].Is("INTERSECT"))) body = true;
 				else if (t.Is("SET") && first.Is("UPDATE") && !set) set = true;
-				else if (t.Is("WITH") && T.Count > i + 1 && T[i + 1].IsOp("(")) { }
 				else if (Starts.Contains(t.Text)) return i;
 			}
 			return i;
@@ -104,7 +102,6 @@ namespace SqlServerStandIn
 			{
 				case "BEGIN":
 					{
-						if (IsWord(i + 1, "TRAN") || IsWord(i + 1, "TRANSACTION")) { i += 2; return new Stmt { Kind = "noop" }; }
 						i++;
 						var block = new Stmt { Kind = "block", Body = new List<Stmt>() };
 						while (i < T.Count && !T[i].Is("END")) block.Body.Add(Statement(ref i));
@@ -113,13 +110,12 @@ namespace SqlServerStandIn
 						return block;
 					}
 				case "IF":
-				case "WHILE":
 					{
-						var s = new Stmt { Kind = t.Upper.ToLowerInvariant(), Start = i + 1 };
+						var s = new Stmt { Kind = "if", Start = i + 1 };
 						i = s.End = ExprEnd(i + 1, false);
 						s.Then = Statement(ref i);
 						while (i < T.Count && T[i].IsOp(";")) i++;
-						if (s.Kind == "if" && IsWord(i, "ELSE")) { i++; s.Else = Statement(ref i); }
+						if (IsWord(i, "ELSE")) { i++; s.Else = Statement(ref i); }
 						return s;
 					}
 				case "DECLARE":
@@ -167,24 +163,7 @@ namespace SqlServerStandIn
 						i = s.End = ExprEnd(i + 1, false);
 						return s;
 					}
-				case "PRINT":
-					i = ExprEnd(i + 1, false);
-					return new Stmt { Kind = "noop" };
-				case "RAISERROR":
-					{
-						// RAISERROR(message, severity, state): the message is the first argument
-						var s = new Stmt { Kind = "raiserror", Start = i + 2 };
-						s.End = ExprEnd(i + 2, true);
-						i = ExprEnd(i + 2, false) + 1;
-						return s;
-					}
-				case "COMMIT":
-				case "ROLLBACK":
-					i++;
-					if (IsWord(i, "TRAN") || IsWord(i, "TRANSACTION")) i++;
-					return new Stmt { Kind = "noop" };
 				case "CREATE":
-				case "ALTER":
 					{
 						i++;
 						if (IsWord(i, "PROCEDURE") || IsWord(i, "PROC"))
@@ -205,29 +184,12 @@ namespace SqlServerStandIn
 							s.End = ++i;
 							return s;
 						}
-						// CREATE INDEX and the like: the stand-in needs none
-						int d2 = 0;
-						for (; i < T.Count; i++)
-						{
-							if (T[i].IsOp("(")) d2++;
-							else if (T[i].IsOp(")") && --d2 == 0) { i++; break; }
-						}
-						return new Stmt { Kind = "noop" };
-					}
-				case "DROP":
-					{
-						var s = new Stmt { Kind = T[i + 1].Is("TABLE") ? "droptable" : "dropproc" };
-						i += 2;
-						while (IsWord(i, "IF") || IsWord(i, "EXISTS")) i++;
-						s.Name = T[i++].Text;
-						while (At(i) != null && T[i].IsOp(".")) { s.Name = T[i + 1].Text; i += 2; }
-						return s;
+						throw Syntax(i);
 					}
 				case "SELECT":
 				case "INSERT":
 				case "UPDATE":
 				case "DELETE":
-				case "WITH":
 					{
 						var s = new Stmt { Kind = "sql", Start = i };
 						i = s.End = SqlEnd(i);
@@ -329,7 +291,7 @@ namespace SqlServerStandIn
 						int ds = ++j, dd = 0;
 						do { if (t[j].IsOp("(")) dd++; if (t[j].IsOp(")")) dd--; j++; } while (dd > 0 && j < end);
 						var tr = new Translator(t, ds, j, new Scope(), this);
-						dflt = tr.Expression();
+						dflt = tr.Statement();
 						j--;
 					}
 				}

@@ -16,7 +16,7 @@ namespace SqlServerStandIn
 			"SELECT", "FROM", "WHERE", "AND", "OR", "NOT", "ON", "JOIN", "INNER", "LEFT", "RIGHT", "FULL", "OUTER", "CROSS",
 			"GROUP", "BY", "ORDER", "HAVING", "AS", "ASC", "DESC", "UNION", "ALL", "DISTINCT", "SET", "VALUES", "INTO",
 			"INSERT", "UPDATE", "DELETE", "IN", "IS", "LIKE", "BETWEEN", "EXISTS", "ESCAPE", "TOP", "PERCENT", "WHEN", "THEN",
-			"ELSE", "END", "DEFAULT", "WITH", "NOLOCK", "ANY", "SOME", "EXCEPT", "INTERSECT" };
+			"ELSE", "END" };
 		static readonly HashSet<string> Comparisons = new HashSet<string> { "=", "<>", "!=", "<", ">", "<=", ">=", "!<", "!>" };
 
 		readonly List<Token> t;
@@ -51,11 +51,6 @@ namespace SqlServerStandIn
 			return sql;
 		}
 
-		public string Expression()
-		{
-			return Statement();
-		}
-
 		/// <summary>Tokens up to a closing parenthesis, a stop word, or (with commas) a comma.</summary>
 		string Seq(HashSet<string> stops, bool stopAtComma)
 		{
@@ -68,7 +63,7 @@ namespace SqlServerStandIn
 				if (c.Kind == Kind.Word && stops != null && stops.Contains(c.Text)) break;
 				if (c.IsOp(";")) { p++; continue; }
 				if (c.IsOp(",")) { sb.Append(", "); p++; continue; }
-				if (c.Kind == Kind.Word && Keywords.Contains(c.Text) && !((c.Is("LEFT") || c.Is("RIGHT")) && Next != null && Next.IsOp("(")))
+				if (c.Kind == Kind.Word && Keywords.Contains(c.Text))
 				{
 					string kw = c.Upper;
 					p++;
@@ -95,12 +90,6 @@ namespace SqlServerStandIn
 							continue;
 						case "SET": assigning = table != null; sb.Append(" SET "); continue;
 						case "FROM": case "WHERE": assigning = false; sb.Append(" " + kw + " "); continue;
-						case "WITH":
-							if (AtOp("(")) { int depth = 0; do { if (AtOp("(")) depth++; if (AtOp(")")) depth--; p++; } while (depth > 0 && Cur != null); }
-							continue;
-						case "ALL":
-							sb.Append(" ALL ");
-							continue;
 						case "END": case "WHEN": case "THEN": case "ELSE": p--; throw new SqlError(156, "Incorrect syntax near the keyword '" + kw + "'.");
 						default: sb.Append(" " + kw + " "); continue;
 					}
@@ -253,7 +242,6 @@ namespace SqlServerStandIn
 			{
 				if (c.Is("NULL")) return "NULL";
 				if (c.Is("CASE")) return Case();
-				if (c.Is("CURRENT_TIMESTAMP")) return "tnow()";
 				if (AtOp("(")) return Function(c.Text);
 			}
 			// identifier chain; a schema name such as dbo is dropped
@@ -334,11 +322,11 @@ namespace SqlServerStandIn
 			string upper = name.ToUpperInvariant();
 			switch (upper)
 			{
-				case "GETDATE": case "SYSDATETIME": Args(); return "tnow()";
+				case "GETDATE": Args(); return "tnow()";
 				case "GETUTCDATE": Args(); return "tutcnow()";
 				case "NEWID": Args(); return "tnewid()";
-				case "SCOPE_IDENTITY": case "IDENT_CURRENT": Args(); return "last_insert_rowid()";
-				case "DATEADD": case "DATEDIFF": case "DATEPART": case "DATENAME":
+				case "SCOPE_IDENTITY": Args(); return "last_insert_rowid()";
+				case "DATEADD": case "DATEDIFF":
 					{
 						Expect("(");
 						string part = "'" + Cur.Text.ToLowerInvariant() + "'";
@@ -347,7 +335,6 @@ namespace SqlServerStandIn
 						var rest = Rest();
 						return "t" + upper.ToLowerInvariant() + "(" + part + ", " + string.Join(", ", rest) + ")";
 					}
-				case "YEAR": case "MONTH": case "DAY": return "tdatepart('" + upper.ToLowerInvariant() + "', " + Args()[0] + ")";
 				case "CONVERT":
 					{
 						Expect("(");
@@ -372,12 +359,8 @@ namespace SqlServerStandIn
 			{
 				case "ISNULL": return "ifnull(" + string.Join(", ", args) + ")";
 				case "LEN": return "tlen(" + args[0] + ")";
-				case "DATALENGTH": return "length(" + args[0] + ")";
 				case "SUBSTRING": return "substr(" + string.Join(", ", args) + ")";
 				case "CHARINDEX": return "instr(" + args[1] + ", " + args[0] + ")";
-				case "LEFT": return "substr(" + args[0] + ", 1, " + args[1] + ")";
-				case "RIGHT": return "tright(" + args[0] + ", " + args[1] + ")";
-				case "OBJECT_ID": return "tobject(" + args[0] + ")";
 			}
 			return name + "(" + string.Join(", ", args) + ")";
 		}
