@@ -14,9 +14,16 @@ namespace StandIn.Membership
 {
 	static class Db
 	{
-		public static SqlConnection Open(NameValueCollection config)
+		/// <summary>Takes the connection string name out of a provider's settings (the base class refuses unknown ones).</summary>
+		public static string TakeName(NameValueCollection config)
 		{
 			string name = config["connectionStringName"] ?? "1";
+			config.Remove("connectionStringName");
+			return name;
+		}
+
+		public static SqlConnection Open(string name)
+		{
 			var connection = new SqlConnection(ConfigurationManager.ConnectionStrings[name].ConnectionString);
 			connection.Open();
 			return connection;
@@ -32,12 +39,11 @@ namespace StandIn.Membership
 
 	public class SqlMembershipStandIn : MembershipProvider
 	{
-		NameValueCollection config;
+		string connectionStringName;
 
 		public override void Initialize(string name, NameValueCollection config)
 		{
-			this.config = new NameValueCollection(config);
-			config.Remove("connectionStringName");
+			connectionStringName = Db.TakeName(config);
 			base.Initialize(name, config);
 		}
 
@@ -45,7 +51,7 @@ namespace StandIn.Membership
 
 		public override MembershipUser GetUser(object providerUserKey, bool userIsOnline)
 		{
-			using (var connection = Db.Open(config))
+			using (var connection = Db.Open(connectionStringName))
 			using (var reader = Db.Command(connection,
 				"SELECT u.UserName, m.Email, m.CreateDate, m.LastLoginDate, u.LastActivityDate, m.LastPasswordChangedDate " +
 				"FROM aspnet_Users u JOIN aspnet_Membership m ON m.UserId = u.UserId WHERE u.UserId = @UserId",
@@ -60,7 +66,7 @@ namespace StandIn.Membership
 
 		public override void UpdateUser(MembershipUser user)
 		{
-			using (var connection = Db.Open(config))
+			using (var connection = Db.Open(connectionStringName))
 				Db.Command(connection, "UPDATE aspnet_Membership SET Email = @Email WHERE UserId = @UserId",
 					"@Email", user.Email, "@UserId", (Guid)user.ProviderUserKey).ExecuteNonQuery();
 		}
@@ -93,12 +99,11 @@ namespace StandIn.Membership
 
 	public class SqlRoleStandIn : RoleProvider
 	{
-		NameValueCollection config;
+		string connectionStringName;
 
 		public override void Initialize(string name, NameValueCollection config)
 		{
-			this.config = new NameValueCollection(config);
-			config.Remove("connectionStringName");
+			connectionStringName = Db.TakeName(config);
 			base.Initialize(name, config);
 		}
 
@@ -106,7 +111,7 @@ namespace StandIn.Membership
 
 		public override void AddUsersToRoles(string[] usernames, string[] roleNames)
 		{
-			using (var connection = Db.Open(config))
+			using (var connection = Db.Open(connectionStringName))
 				foreach (string user in usernames)
 					foreach (string role in roleNames)
 						Db.Command(connection,
@@ -119,7 +124,7 @@ namespace StandIn.Membership
 		public override string[] GetRolesForUser(string username)
 		{
 			var roles = new List<string>();
-			using (var connection = Db.Open(config))
+			using (var connection = Db.Open(connectionStringName))
 			using (var reader = Db.Command(connection,
 				"SELECT r.RoleName FROM aspnet_Roles r JOIN aspnet_UsersInRoles ur ON ur.RoleId = r.RoleId " +
 				"JOIN aspnet_Users u ON u.UserId = ur.UserId WHERE u.LoweredUserName = LOWER(@UserName) ORDER BY r.RoleName",

@@ -91,9 +91,7 @@ namespace SqlServerStandIn
 			return i;
 		}
 
-		public Stmt StatementAt(ref int i) { return Statement(ref i); }
-
-		Stmt Statement(ref int i)
+		public Stmt Statement(ref int i)
 		{
 			Token t = T[i];
 			if (t.IsOp(";")) { i++; return new Stmt { Kind = "noop" }; }
@@ -233,7 +231,7 @@ namespace SqlServerStandIn
 			while (!t[i].Is("AS")) i++;
 			i++;
 			var body = new Code { T = t };
-			while (i < t.Count) body.Stmts.Add(body.StatementAt(ref i));
+			while (i < t.Count) body.Stmts.Add(body.Statement(ref i));
 			proc.Body = body;
 			procedures[proc.Name] = proc;
 		}
