@@ -1260,7 +1260,7 @@ GO
 
 -- 编号由 IDENTITY 给出，@inotifyid 不用
 CREATE PROCEDURE perreceiveNotify_ADD
-	@inotifyid int,
+	@inotifyid int OUTPUT,
 	@UserId uniqueidentifier,
 	@FromUserId uniqueidentifier,
 	@FromJLID int,
@@ -1268,6 +1268,7 @@ CREATE PROCEDURE perreceiveNotify_ADD
 AS
 	INSERT INTO perreceiveNotify (UserId, FromUserId, FromJLID, textNotify)
 	VALUES (@UserId, @FromUserId, @FromJLID, @textNotify)
+	SET @inotifyid = SCOPE_IDENTITY()
 GO
 
 CREATE PROCEDURE perreceiveNotify_Update

@@ -74,8 +74,10 @@ namespace Tests
 		{
 			Guid person = Guid.NewGuid(), company = Guid.NewGuid();
 			var notify = new BLL.perreceiveNotify();
-			notify.Add(new Model.perreceiveNotify { UserId = person, FromUserId = company, FromJLID = 5, textNotify = "面试通知" });
-			int id = (int)notify.GetList(person).Tables[0].Rows[0]["inotifyid"];
+			int id = notify.Add(new Model.perreceiveNotify { UserId = person, FromUserId = company, FromJLID = 5, textNotify = "面试通知" });
+			int other = notify.Add(new Model.perreceiveNotify { UserId = company, FromUserId = person, FromJLID = 6, textNotify = "复试通知" });
+			Assert.Equal(id, (int)notify.GetList(person).Tables[0].Rows[0]["inotifyid"]);
+			Assert.Equal(other, (int)notify.GetList(company).Tables[0].Rows[0]["inotifyid"]);
 			Assert.True(notify.Exists(id));
 			Assert.True(notify.Exists(id, person));
 			Assert.True(notify.GetModel(id).bitNew);

@@ -106,14 +106,14 @@ namespace SQLServerDAL
 					new SqlParameter("@textNotify", SqlDbType.Text)};
 					
 					
-			parameters[0].Value = model.inotifyid;
+			parameters[0].Direction = ParameterDirection.Output;
 			parameters[1].Value = model.UserId;
 			parameters[2].Value = model.FromUserId;
 			parameters[3].Value = model.FromJLID;
 			parameters[4].Value = model.textNotify;
 						
 			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert,parameters, out irs);
-			return model.inotifyid;
+			return (int)parameters[0].Value;
 		}
         /// 更新一条数据
         /// 实体类
