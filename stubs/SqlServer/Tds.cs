@@ -236,7 +236,7 @@ namespace SqlServerStandIn
 			else if (longLen) { uint n = UInt(); data = n == 0xFFFFFFFF ? null : Bytes((int)n); }
 			else if (t >= 0xA5) { int n = UShort(); data = n == 0xFFFF ? null : Bytes(n); }
 			else { int n = Byte(); data = n == 0 ? null : Bytes(n); }
-			prm.Value = data == null ? null : prm.Type.ToStore(Decode(t, data));
+			prm.Value = data == null ? null : prm.Type.ToStore(Decode(t, data, prm.Type.Scale));
 			return prm;
 		}
 
@@ -250,7 +250,7 @@ namespace SqlServerStandIn
 			return ms.ToArray();
 		}
 
-		static object Decode(byte t, byte[] d)
+		static object Decode(byte t, byte[] d, int scale)
 		{
 			switch (t)
 			{
@@ -266,7 +266,7 @@ namespace SqlServerStandIn
 					{
 						var bits = new int[4];
 						for (int i = 0; i < 3 && 1 + i * 4 < d.Length; i++) bits[i] = BitConverter.ToInt32(d, 1 + i * 4);
-						return new decimal(bits[0], bits[1], bits[2], d[0] == 0, 0);
+						return new decimal(bits[0], bits[1], bits[2], d[0] == 0, (byte)scale);
 					}
 				case 0xE7: case 0xEF: case 0x63: return Encoding.Unicode.GetString(d);
 				case 0xA7: case 0xAF: case 0x23: return TdsSession.Ansi.GetString(d);
