@@ -32,6 +32,7 @@ namespace Tests
 			Assert.Equal("博士", BLL.hashTablev.EduClass()["a6"]);
 			var dy = new BLL.perPostDY();
 			Assert.Equal("d2000-2999", dy.clsalaryauto(2500m));
+			Assert.Equal("j15000-19999", dy.clsalaryauto(17000m));
 			Assert.Equal("l30000-+", dy.clsalaryauto(45000m));
 			Assert.Equal("a0-0", dy.clsalaryauto(-1m));
 			Assert.Equal("d3-5", dy.clworkjyauto(4));

@@ -188,7 +188,7 @@ namespace  BLL
         /// <param name="w6">6000-7999</param>
         /// <param name="w7">8000-9999</param>
         /// <param name="w8">10000-14999</param>
-        /// <param name="w9">15000-15999</param>
+        /// <param name="w9">15000-19999</param>
         /// <param name="w10">20000-29999</param>
         /// <param name="w11">30000-+</param>
         public static SortedList yxfw()
@@ -203,7 +203,7 @@ namespace  BLL
             tmpArrayList.Add("g6000-7999", "6000-7999");
             tmpArrayList.Add("h8000-9999", "8000-9999");
             tmpArrayList.Add("i10000-14999", "10000-14999");
-            tmpArrayList.Add("j15000-15999", "15000-15999");
+            tmpArrayList.Add("j15000-19999", "15000-19999");
             tmpArrayList.Add("k20000-29999", "20000-29999");
             tmpArrayList.Add("l30000-+", "30000+");
             return tmpArrayList;
