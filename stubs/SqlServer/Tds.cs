@@ -370,10 +370,9 @@ namespace SqlServerStandIn
 					if (v != null)
 					{
 						decimal dv = Math.Round((decimal)v, t.Scale);
-						int[] bits = decimal.GetBits(dv);
 						decimal scaled = Math.Abs(dv);
-						for (int s = (bits[3] >> 16) & 0xFF; s < t.Scale; s++) scaled *= 10;
-						bits = decimal.GetBits(decimal.Truncate(scaled));
+						for (int s = 0; s < t.Scale; s++) scaled *= 10;
+						int[] bits = decimal.GetBits(decimal.Truncate(scaled));
 						d = new byte[17];
 						d[0] = (byte)(dv < 0 ? 0 : 1);
 						for (int i = 0; i < 3; i++) Buffer.BlockCopy(BitConverter.GetBytes(bits[i]), 0, d, 1 + i * 4, 4);
