@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Tests
@@ -56,6 +58,23 @@ namespace Tests
 			Assert.Contains(c, BLL.comOnline.getComOnlineList().ToArray());
 			BLL.comOnline.comOnlineDel(c);
 			Assert.DoesNotContain(c, BLL.comOnline.getComOnlineList().ToArray());
+
+			// Requests at the same time: each user is listed once, and a list handed out can be read
+			// while others sign in.
+			Guid[] users = Enumerable.Range(0, 100).Select(i => Guid.NewGuid()).ToArray();
+			before = BLL.perOnline.perOnlineCount();
+			int comBefore = BLL.comOnline.comOnlineCount();
+			Parallel.For(0, 20000, i =>
+			{
+				foreach (object u in BLL.perOnline.perOnlineAdd(users[i % users.Length])) { }
+				foreach (object u in BLL.comOnline.getComOnlineList()) { }
+				BLL.comOnline.comOnlineAdd(users[i % users.Length]);
+			});
+			Assert.Equal(before + users.Length, BLL.perOnline.perOnlineCount());
+			Assert.Equal(comBefore + users.Length, BLL.comOnline.comOnlineCount());
+			Parallel.ForEach(users, u => { BLL.perOnline.perOnlineDel(u); BLL.comOnline.comOnlineDel(u); });
+			Assert.Equal(before, BLL.perOnline.perOnlineCount());
+			Assert.Equal(comBefore, BLL.comOnline.comOnlineCount());
 		}
 
 		[Fact]
@@ -83,6 +102,19 @@ namespace Tests
 			Assert.False(BLL.chatManager.checknewChatQue(com, per2));
 			BLL.chatManager.delnewChatQue(per);
 			Assert.False(BLL.chatManager.checknewChatQue(com, per));
+
+			// Requests that open and close the same chats at the same time.
+			Guid[] pers = Enumerable.Range(0, 100).Select(i => Guid.NewGuid()).ToArray();
+			Parallel.For(0, 20000, i =>
+			{
+				BLL.chatManager.getChatManager(com, pers[i % pers.Length]);
+				BLL.chatManager.addnewChatQue(com, pers[i % pers.Length], "hi");
+				BLL.chatManager.returnGuidque(per);
+			});
+			Assert.All(pers, p => Assert.True(BLL.chatManager.boolChatMAnager(com, p) && BLL.chatManager.checknewChatQue(com, p)));
+			Parallel.Invoke(() => BLL.chatManager.delChatManager(com), () => BLL.chatManager.delnewChatQue(com),
+				() => Parallel.ForEach(pers, p => BLL.chatManager.getChatManager(Guid.NewGuid(), p)));
+			Assert.DoesNotContain(pers, p => BLL.chatManager.boolChatMAnager(com, p) || BLL.chatManager.checknewChatQue(com, p));
 		}
 	}
 }

@@ -11,21 +11,27 @@ namespace BLL
         public static chatModel getChatManager(Guid comuserid, Guid peruserid)
         {
             string str_comperuid = comuserid.ToString() + "_" + peruserid.ToString();
-            if (chats.ContainsKey(str_comperuid))
+            lock (chats)
             {
+                if (chats.ContainsKey(str_comperuid))
+                {
+                    return chats[str_comperuid];
+                }
+
+                chats.Add(str_comperuid, new chatModel(comuserid,peruserid));
                 return chats[str_comperuid];
             }
-
-            chats.Add(str_comperuid, new chatModel(comuserid,peruserid));
-            return chats[str_comperuid];
         }
 
         public static void delChatManager(Guid comuserid, Guid peruserid)
         {
             string str_comperuid = comuserid.ToString() + "_" + peruserid.ToString();
-            if (chats.ContainsKey(str_comperuid))
+            lock (chats)
             {
-                chats.Remove(str_comperuid);
+                if (chats.ContainsKey(str_comperuid))
+                {
+                    chats.Remove(str_comperuid);
+                }
             }
         }
         /// <summary>
@@ -36,22 +42,28 @@ namespace BLL
         {
            
             string tmpr_comperuid = userid.ToString();
-            Dictionary<String, chatModel >.Enumerator tmpiterchat = BLL.chatManager.chats.GetEnumerator();
-            while (tmpiterchat.MoveNext())
+            lock (chats)
             {
-                if (tmpiterchat.Current.Key.Contains(tmpr_comperuid))
+                Dictionary<String, chatModel >.Enumerator tmpiterchat = BLL.chatManager.chats.GetEnumerator();
+                while (tmpiterchat.MoveNext())
                 {
-                    BLL.chatManager.chats.Remove(tmpiterchat.Current.Key);
-                    tmpiterchat = BLL.chatManager.chats.GetEnumerator();
+                    if (tmpiterchat.Current.Key.Contains(tmpr_comperuid))
+                    {
+                        BLL.chatManager.chats.Remove(tmpiterchat.Current.Key);
+                        tmpiterchat = BLL.chatManager.chats.GetEnumerator();
+                    }
                 }
             }
         }
         public static bool boolChatMAnager(Guid comuserid, Guid peruserid)
         {
             string str_comperuid = comuserid.ToString() + "_" + peruserid.ToString();
-            if (chats.ContainsKey(str_comperuid))
+            lock (chats)
             {
-                return true;
+                if (chats.ContainsKey(str_comperuid))
+                {
+                    return true;
+                }
             }
 
             return false;
@@ -69,11 +81,14 @@ namespace BLL
         public static Hashtable addnewChatQue(Guid comuserid, Guid peruserid,string yqcontent)
         {
             string strcompeRMan = comuserid.ToString().Trim()+ "_" +peruserid.ToString().Trim();
-            if (!newChatQue.Contains(strcompeRMan))
+            lock (newChatQue)
             {
-                newChatQue.Add(strcompeRMan, yqcontent);
-                    }
-            return newChatQue;
+                if (!newChatQue.Contains(strcompeRMan))
+                {
+                    newChatQue.Add(strcompeRMan, yqcontent);
+                }
+                return (Hashtable)newChatQue.Clone();
+            }
         }
 
         public static bool checknewChatQue(Guid comuserid, Guid peruserid)
@@ -85,35 +100,44 @@ namespace BLL
         public static Hashtable delnewChatQue(Guid comuserid, Guid peruserid)
         {
             string strcompeRMan = comuserid.ToString().Trim() + "_" + peruserid.ToString().Trim();
-            newChatQue.Remove(strcompeRMan);
+            lock (newChatQue)
+            {
+                newChatQue.Remove(strcompeRMan);
 
-            return newChatQue;
+                return (Hashtable)newChatQue.Clone();
+            }
         }
         public static Hashtable delnewChatQue(Guid userid)
         {
      
             string struserid = userid.ToString();
 
-            System.Collections.IDictionaryEnumerator tmpid = newChatQue.GetEnumerator();
-            while (tmpid.MoveNext())
+            lock (newChatQue)
             {
-                if (tmpid.Key.ToString().Contains(struserid))
+                System.Collections.IDictionaryEnumerator tmpid = newChatQue.GetEnumerator();
+                while (tmpid.MoveNext())
                 {
-                    newChatQue.Remove(tmpid.Key);
-                    tmpid = newChatQue.GetEnumerator();
+                    if (tmpid.Key.ToString().Contains(struserid))
+                    {
+                        newChatQue.Remove(tmpid.Key);
+                        tmpid = newChatQue.GetEnumerator();
+                    }
                 }
+                return (Hashtable)newChatQue.Clone();
             }
-            return newChatQue;
         }
         public static Guid returnGuidque(System.Guid userid)
         {
             string struserid = userid.ToString().Trim();
-            System.Collections.IDictionaryEnumerator tmpid = newChatQue.GetEnumerator();
-            while (tmpid.MoveNext())
+            lock (newChatQue)
             {
-                if (struserid == tmpid.Key.ToString().Split('_')[1].Trim())
+                System.Collections.IDictionaryEnumerator tmpid = newChatQue.GetEnumerator();
+                while (tmpid.MoveNext())
                 {
-                    return new Guid(tmpid.Key.ToString().Split('_')[0].Trim());
+                    if (struserid == tmpid.Key.ToString().Split('_')[1].Trim())
+                    {
+                        return new Guid(tmpid.Key.ToString().Split('_')[0].Trim());
+                    }
                 }
             }
             return Guid.Empty;

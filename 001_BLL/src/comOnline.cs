@@ -13,20 +13,26 @@ namespace BLL
         public static DateTime publiccomActiveTime;
         public static ArrayList comOnlineAdd(Guid userid)
         {
-            if (!comlist.Contains(userid))
+            lock (comlist)
             {
-                comlist.Add(userid);
-                publiccomActiveTime = DateTime.Now;
-            }
+                if (!comlist.Contains(userid))
+                {
+                    comlist.Add(userid);
+                    publiccomActiveTime = DateTime.Now;
+                }
 
-            return comlist;
+                return (ArrayList)comlist.Clone();
+            }
         }
 
         public static ArrayList comOnlineDel(Guid userid)
         {
-            comlist.Remove(userid);
-            publiccomActiveTime = DateTime.Now;
-            return comlist;
+            lock (comlist)
+            {
+                comlist.Remove(userid);
+                publiccomActiveTime = DateTime.Now;
+                return (ArrayList)comlist.Clone();
+            }
         }
 
         public static int comOnlineCount()
@@ -36,7 +42,10 @@ namespace BLL
 
         public static ArrayList getComOnlineList()
         {
-            return comlist;
+            lock (comlist)
+            {
+                return (ArrayList)comlist.Clone();
+            }
         }
 	}
 }

@@ -14,19 +14,25 @@ namespace BLL
 
         public static ArrayList perOnlineAdd(Guid userid)
         {
-            if (!perlist.Contains(userid))
+            lock (perlist)
             {
-                perlist.Add(userid);
-                publicperActiveTime = DateTime.Now;
+                if (!perlist.Contains(userid))
+                {
+                    perlist.Add(userid);
+                    publicperActiveTime = DateTime.Now;
+                }
+                return (ArrayList)perlist.Clone();
             }
-            return perlist;
         }
 
         public static ArrayList perOnlineDel(Guid userid)
         {
-            perlist.Remove(userid);
-            publicperActiveTime = DateTime.Now;
-            return perlist;
+            lock (perlist)
+            {
+                perlist.Remove(userid);
+                publicperActiveTime = DateTime.Now;
+                return (ArrayList)perlist.Clone();
+            }
         }
 
         public static int perOnlineCount()
@@ -36,7 +42,10 @@ namespace BLL
 
         public static ArrayList getPerOnlineList()
         {
-            return perlist;
+            lock (perlist)
+            {
+                return (ArrayList)perlist.Clone();
+            }
         }
 	}
 }
