@@ -10,9 +10,9 @@ namespace Tests
 	// XML-configured import and procedure runs, through DataParse against the SQL Server stand-in.
 	public class ImportTests
 	{
-		static DataParse Parser()
+		static DataParse Parser(string dataname = "1")
 		{
-			return new DataParse("tester", new File { Node = NodeFactory.CreateNode("data/import.xml") }, "1");
+			return new DataParse("tester", new File { Node = NodeFactory.CreateNode("data/import.xml") }, dataname);
 		}
 
 		[Fact]
@@ -50,6 +50,12 @@ namespace Tests
 			Assert.Contains("不是有效Boolean型", error(new[] { "a", "1", "20150102", "1", "x", "yes" }));
 			parse.ImportLine(new[] { "a", "1", "20150102", "1", "x", "0" }, user);
 			Assert.Equal("no", new BLL.perJl().getJLList(new Guid(user)).Tables[0].Rows[0]["vcenky"]);
+
+			// A row that fails gives its connection back: with a pool of one, the next row gets it.
+			DataParse pooled = Parser("pool of one");
+			Assert.Contains("不是有效Int32型", Assert.Throws<Exception>(() => pooled.ImportLine(new[] { "a", "x", "20150102", "1", "x", "1" }, user)).Message);
+			pooled.ImportLine(new[] { "b", "2", "20150102", "1", "x", "1" }, user);
+			Assert.Equal(2, new BLL.perJl().getJLList(new Guid(user)).Tables[0].Rows.Count);
 		}
 
 		[Fact]

@@ -66,6 +66,10 @@ namespace Tests
 			Assert.Equal("", empty.SelectSingleNode("x").GetText());
 			Assert.Empty(empty.SelectNodes("x"));
 			Assert.Empty(new Conditions { Node = empty }.GetConditions());
+			Assert.Same(empty, NodeFactory.CreateNodeFromText(""));
+			string emptyFile = System.IO.Path.GetTempFileName();
+			Assert.Same(empty, NodeFactory.CreateNode(emptyFile));
+			System.IO.File.Delete(emptyFile);
 		}
 	}
 }

@@ -18,6 +18,8 @@ namespace Common.xmlOp
 		/// <returns></returns>
 		public static Node CreateNodeFromText(string xmlText)
 		{
+			if (string.IsNullOrWhiteSpace(xmlText))
+				return empty;
 			XmlDocument doc = new XmlDocument();
 			// With no resolver, DTDs and external entities referenced by the XML are not fetched.
 			doc.XmlResolver = null;
@@ -31,6 +33,8 @@ namespace Common.xmlOp
 		/// <returns></returns>
 		public static Node CreateNode(string fileName)
 		{
+			if (new System.IO.FileInfo(fileName).Length == 0)
+				return empty;
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
 			doc.Load(fileName);

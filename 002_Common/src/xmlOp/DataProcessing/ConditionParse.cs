@@ -66,7 +66,7 @@ namespace Common.xmlOp.DataProcessing
 				{
 					return true;
 				}
-				else if( bstart && pos == dataValue.Length - confvalue1.Length)
+				else if( bstart && dataValue.LastIndexOf(confvalue1) == dataValue.Length - confvalue1.Length)
 				{
 					return true;
 				}
@@ -91,7 +91,7 @@ namespace Common.xmlOp.DataProcessing
 				{
 					return false;
 				}
-				else if( bstart && pos == dataValue.Length - confvalue1.Length)
+				else if( bstart && dataValue.LastIndexOf(confvalue1) == dataValue.Length - confvalue1.Length)
 				{
 					return false;
 				}

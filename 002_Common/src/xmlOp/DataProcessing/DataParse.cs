@@ -61,51 +61,56 @@ namespace Common.xmlOp.DataProcessing
 			//建立到指定数据库的联接
 			SqlConnection cn = DbHelperSQL.GetConnection(dataname);
 			SqlCommand updateCommand = new SqlCommand();    
-			updateCommand.Connection = cn;
-			updateCommand.CommandText = fileConf.GetSqlString();
-			updateCommand.CommandType = System.Data.CommandType.Text;
-
-			int iParIndex = 0;
-
-			// Output parameters take their values from importPara by Index, ordinary parameters
-			// from importData. Both are added under their configured names, so the SQL text must
-			// use those names.
-			foreach( OutParameter outpar in outpars)
+			try
 			{
-				// GetDataType holds a SqlDbType number that is cast directly; non-numeric text
-				// throws FormatException.
-				SqlParameter myParameter = new SqlParameter(outpar.GetName(),
-					(System.Data.SqlDbType)int.Parse(outpar.GetDataType()));
-				
-				int fieldIndex = int.Parse(outpar.GetIndex());
-				
-				myParameter.Value =VerifyValue(outpar,importPara[fieldIndex]);
-				myParameter.Size=int.Parse(outpar.GetSize());
+				updateCommand.Connection = cn;
+				updateCommand.CommandText = fileConf.GetSqlString();
+				updateCommand.CommandType = System.Data.CommandType.Text;
 
-				updateCommand.Parameters.Add(myParameter);
-				iParIndex++;
-			}
+				int iParIndex = 0;
+
+				// Output parameters take their values from importPara by Index, ordinary parameters
+				// from importData. Both are added under their configured names, so the SQL text must
+				// use those names.
+				foreach( OutParameter outpar in outpars)
+				{
+					// GetDataType holds a SqlDbType number that is cast directly; non-numeric text
+					// throws FormatException.
+					SqlParameter myParameter = new SqlParameter(outpar.GetName(),
+						(System.Data.SqlDbType)int.Parse(outpar.GetDataType()));
+				
+					int fieldIndex = int.Parse(outpar.GetIndex());
+				
+					myParameter.Value =VerifyValue(outpar,importPara[fieldIndex]);
+					myParameter.Size=int.Parse(outpar.GetSize());
+
+					updateCommand.Parameters.Add(myParameter);
+					iParIndex++;
+				}
 			
-			foreach( Parameter par in pars )
-			{
-				SqlParameter myParameter = new SqlParameter(par.GetName(),
-					(System.Data.SqlDbType)int.Parse(par.GetDataType()));
+				foreach( Parameter par in pars )
+				{
+					SqlParameter myParameter = new SqlParameter(par.GetName(),
+						(System.Data.SqlDbType)int.Parse(par.GetDataType()));
 				
-				int fieldIndex = int.Parse(par.GetIndex());
+					int fieldIndex = int.Parse(par.GetIndex());
 				
-				myParameter.Value = VerifyValue(par,importData[fieldIndex]);
-				myParameter.Size=int.Parse(par.GetSize());
+					myParameter.Value = VerifyValue(par,importData[fieldIndex]);
+					myParameter.Size=int.Parse(par.GetSize());
 
-				updateCommand.Parameters.Add(myParameter);
-				iParIndex++;
+					updateCommand.Parameters.Add(myParameter);
+					iParIndex++;
+				}
+
+				// One statement per row; the method always returns 0, and failures surface as
+				// exceptions.
+				updateCommand.ExecuteNonQuery();
 			}
-
-			// One statement per row; the method always returns 0, and failures surface as
-			// exceptions.
-			updateCommand.ExecuteNonQuery();
-
-			updateCommand.Dispose();
-			cn.Close();
+			finally
+			{
+				updateCommand.Dispose();
+				cn.Close();
+			}
 			return 0;
 		}
 
