@@ -101,7 +101,7 @@ namespace SQLServerDAL
          public int getCardPried(DateTime dt)
         {
             string tn = " fzUserCard ";
-            string sql = " where dateCarddate>'" + dt.ToShortDateString() + "' and dateCarddate<='" + dt.ToShortDateString() + " 23:59:59'";
+            string sql = " where dateCarddate>='" + dt.ToShortDateString() + "' and dateCarddate<='" + dt.ToShortDateString() + " 23:59:59'";
             
             int i;
             SqlParameter[] parameters = 

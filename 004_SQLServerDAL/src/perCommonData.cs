@@ -85,6 +85,8 @@ namespace SQLServerDAL
              parameters[0].Value = " common_data ";
              parameters[1].Value = " where common_ID=" + id;
                       DataSet ds= DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pGetModel,parameters,"ds");
+                      if (ds.Tables[0].Rows.Count == 0)
+                          return null;
 				 return (byte[])ds.Tables[0].Rows[0][1];
          }
 		/// <summary>
@@ -217,7 +219,7 @@ namespace SQLServerDAL
 			spParams[1].Value=uname;
 			spParams[2].Value="<RESET_PASSWORD_HASH>";
 			spParams[3].Value= "<RESET_PASSWORD_SALT>";
-			spParams[4].Value = DateTime.Now;
+			spParams[4].Value = DateTime.UtcNow;
 			spParams[5].Value = 1;
 			 DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pudatepwd,spParams,out i);
 		}
