@@ -5,7 +5,7 @@ set -eu
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Backend.slnx -nologo -v quiet
-mono stubs/SqlServer/bin/Debug/SqlServer.exe 14330 008_Database/database.sql stubs/Membership/aspnet.sql > stubs/SqlServer/bin/standin.log 2>&1 &
+mono stubs/SqlServer/bin/Debug/SqlServer.exe 14330 Database/database.sql stubs/Membership/aspnet.sql > stubs/SqlServer/bin/standin.log 2>&1 &
 standin=$!
 trap 'kill $standin 2>/dev/null || true' EXIT
 for i in $(seq 1 100); do
