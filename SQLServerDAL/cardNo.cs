@@ -50,7 +50,7 @@ namespace SQLServerDAL
            };
             arr[0].Value = vcCardNo;
 
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.pexists, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexists, arr, out outValue);
             if (c == 1)
             {
                 return true;
@@ -73,7 +73,7 @@ namespace SQLServerDAL
            };
             arr[0].Value = vcCardNo;
             arr[1].Value = vcCardPwd;
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.pexistspwd, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexistspwd, arr, out outValue);
             return c;
         }
 
@@ -96,7 +96,7 @@ namespace SQLServerDAL
             arr[2].Value = " where vcCardNo='" + vardNo.ToString().Replace("'", "''") + "'";
             arr[3].Value = " cardNo ";
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.pupdatet, arr, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pupdatet, arr, out outValue);
 
         }
         //根据卡号获取CARDID
@@ -116,7 +116,7 @@ namespace SQLServerDAL
             arr1[2].Value = " where vcCardNo='" + (vcCardNo ?? "").Replace("'", "''") + "'";
             arr1[3].Direction = ParameterDirection.Output;
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.preturnid, arr1, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.preturnid, arr1, out outValue);
 
             return arr1[3].Value.ToString();
         }
@@ -133,7 +133,7 @@ namespace SQLServerDAL
             arr[0].Value = "cardNo";
             arr[1].Value = strWhere;
 
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.pListCount, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pListCount, arr, out outValue);
             return c;
         }
         /// <summary>
@@ -153,7 +153,7 @@ namespace SQLServerDAL
             arr[1].Value = model.vcCardNo;
             arr[2].Value = model.vcCardPwd;
             arr[3].Value = model.vcCardCommerce;
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.pinsert, arr, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pinsert, arr, out outValue);
             return (int)arr[0].Value;
         }
         /// <summary>
@@ -170,7 +170,7 @@ namespace SQLServerDAL
             };
             arr[0].Value = model.iCardId;
             arr[1].Value = model.vcCardPwd;
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.pupdate, arr, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pupdate, arr, out outValue);
         }
         /// <summary>
         /// 删除一条数据
@@ -189,7 +189,7 @@ namespace SQLServerDAL
             arr[1].Value = "iCardId";
             arr[2].Value = iCardId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), cardNo.pdel, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), cardNo.pdel, arr, out outValue);
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace SQLServerDAL
             arr[0].Value = iCardId;
 
             Model.cardNo model = new Model.cardNo();
-            DataSet ds = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), cardNo.pGetModel, arr, "ds");
+            DataSet ds = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pGetModel, arr, "ds");
             model.iCardId = iCardId;
             if (ds.Tables[0].Rows.Count > 0)
             {
@@ -252,7 +252,7 @@ namespace SQLServerDAL
             };
             arr[0].Value = " cardNo ";
             arr[1].Value = w;
-            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), cardNo.plist, arr, "ds");
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), cardNo.plist, arr, "ds");
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace SQLServerDAL
             };
             arr[0].Value = " cardNo ";
             arr[1].Value = w;
-            using (SqlDataReader sdr = SQLHelper.ExecuteReader(SQLHelper.GetConnection("1"), CommandType.StoredProcedure, cardNo.plist, arr))
+            using (SqlDataReader sdr = SQLHelper.ExecuteReader(SQLHelper.GetConnection(dataname), CommandType.StoredProcedure, cardNo.plist, arr))
             {
                 while (sdr.Read())
                 {
@@ -305,7 +305,7 @@ namespace SQLServerDAL
             arr[5].Value = PageIndex;
             arr[6].Value = siOrderType;
             arr[7].Value = strWhere;
-            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection("1"), cardNo.pPageList, arr, "ds");
+            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname), cardNo.pPageList, arr, "ds");
 
         }
         #endregion  BasicMethod

@@ -297,7 +297,7 @@ namespace SQLServerDAL
 					new SqlParameter("@tw", SqlDbType.VarChar,1000)};
 			parameters[0].Value = " comAddZP ";
 			parameters[1].Value = w;
-			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),"pReturnDSTn",parameters,"ds");
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),plist,parameters,"ds");
 		}
 
 		#endregion  BasicMethod
@@ -328,7 +328,7 @@ namespace SQLServerDAL
             parameters[5].Value = PageIndex;
             parameters[6].Value = siOrderType;
             parameters[7].Value = strWhere;
-            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname), "pGetRecordByPage", parameters, "ds");
+            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname), pPageList, parameters, "ds");
         }
         #endregion  ExtensionMethod
 	}

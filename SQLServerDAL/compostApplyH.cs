@@ -255,7 +255,7 @@ namespace SQLServerDAL
                                         };
 			parameters[0].Value = " compostApplyH ";
 			parameters[1].Value = w;
-            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "pReturnDSTn", parameters, "ds");
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), plist, parameters, "ds");
 		}
 
 		/// <summary>

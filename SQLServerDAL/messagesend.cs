@@ -134,7 +134,7 @@ namespace SQLServerDAL
             para[1].Value = " where imsid=" + imsid.ToString();
 
 			Model.messagesend model = new Model.messagesend();
-			DataSet ds = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),"pReturnDSTn", para, "ds");
+			DataSet ds = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pGetModel, para, "ds");
 			model.imsid = imsid;
 			if (ds.Tables[0].Rows.Count > 0)
 			{
@@ -177,7 +177,7 @@ namespace SQLServerDAL
 				};
 			para[0].Value = " messagesend ";
 			para[1].Value = w;
-			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "pReturnDSTn", para, "ds");
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), plist, para, "ds");
 		}
 		/// <summary>
         /// 分页获取数据列表

@@ -198,7 +198,7 @@ namespace SQLServerDAL
 				new SqlParameter("@tw", SqlDbType.VarChar,1000)};
             param[0].Value = " perEdu ";
             param[1].Value = w;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), plist, param, "ds");
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), plist, param, "ds");
 		}
 
 		/// <summary>

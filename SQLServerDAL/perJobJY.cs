@@ -46,7 +46,7 @@ namespace SQLServerDAL
             arr[1].Value = " where iJobId=" + iJobId.ToString();
             arr[2].Direction = ParameterDirection.Output;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), perJobJY.pexists, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pexists, arr, out outValue);
             int cn = Convert.ToInt16(arr[2].Value);
             if (cn == 1)
             {
@@ -70,7 +70,7 @@ namespace SQLServerDAL
             arr[0].Value = "perJobJY";
             arr[1].Value = strWhere;
 
-            int c = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), perJobJY.pListCount, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pListCount, arr, out outValue);
             return c;
         }
 
@@ -100,7 +100,7 @@ namespace SQLServerDAL
             arr[6].Value = model.textJobZZ;
             arr[7].Value = model.iJLId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), perJobJY.pinsert, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pinsert, arr, out outValue);
             return (int)arr[0].Value;
         }
         /// <summary>
@@ -129,7 +129,7 @@ namespace SQLServerDAL
             arr[6].Value = model.textJobZZ;
             arr[7].Value = model.iJLId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), perJobJY.pupdate, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pupdate, arr, out outValue);
         }
         /// <summary>
         /// 删除一条数据
@@ -148,7 +148,7 @@ namespace SQLServerDAL
             arr1[1].Value = "iJLId";
             arr1[2].Value = iJLId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), perJobJY.pdel, arr1, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pdel, arr1, out outValue);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace SQLServerDAL
             arr[0].Value = iJobId;
 
             Model.perJobJY model = new Model.perJobJY();
-            DataSet ds = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), perJobJY.pGetModel, arr, "ds");
+            DataSet ds = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), perJobJY.pGetModel, arr, "ds");
             model.iJobId = iJobId;
             if (ds.Tables[0].Rows.Count > 0)
             {
@@ -204,7 +204,7 @@ namespace SQLServerDAL
             };
             arr[0].Value = " perJobJY ";
             arr[1].Value = w;
-            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection("1"), perJobJY.plist, arr, "ds");
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.plist, arr, "ds");
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace SQLServerDAL
             arr[5].Value = PageIndex;
             arr[6].Value = siOrderType;
             arr[7].Value = strWhere;
-            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection("1"), perJobJY.pPageList, arr, "ds");
+            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname), perJobJY.pPageList, arr, "ds");
 
         }
         #endregion  BasicMethod

@@ -190,7 +190,7 @@ namespace SQLServerDAL
             para[1].Value = " where iPostDYID=" + iPostDYID.ToString();
 
 			Model.perPostDY model = new Model.perPostDY();
-			DataSet ds = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),"pReturnDSTn", para, "ds");
+			DataSet ds = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pGetModel, para, "ds");
 			model.iPostDYID = iPostDYID;
 			if (ds.Tables[0].Rows.Count > 0)
 			{
@@ -247,7 +247,7 @@ namespace SQLServerDAL
 				};
 			para[0].Value = " perPostDY ";
 			para[1].Value = w;
-			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "pReturnDSTn", para, "ds");
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), plist, para, "ds");
 		}
 		/// <summary>
         /// 分页获取数据列表

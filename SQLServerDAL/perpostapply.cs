@@ -307,7 +307,7 @@ namespace SQLServerDAL
 				new SqlParameter("@tw", SqlDbType.VarChar,1000)};
             param[0].Value = " perpostapply ";
             param[1].Value = w;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection("1"), plist, param, "ds");
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), plist, param, "ds");
 		}
 		/// <summary>
         /// 分页获取数据列表

@@ -154,7 +154,7 @@ namespace SQLServerDAL
 					new SqlParameter("@tw", SqlDbType.VarChar,1000)};
 			parameters[0].Value = " tzx ";
 			parameters[1].Value = w;
-			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),"pReturnDSTn",parameters,"ds");
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),plist,parameters,"ds");
 		}
 
 		#endregion  BasicMethod
@@ -185,7 +185,7 @@ namespace SQLServerDAL
             parameters[5].Value = PageIndex;
             parameters[6].Value = siOrderType;
             parameters[7].Value = strWhere;
-            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname), "pGetRecordByPage", parameters, "ds");
+            return DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname), pPageList, parameters, "ds");
         }
         /// <summary>
         /// 获取列表页数量
