@@ -178,7 +178,7 @@ namespace Common.xmlOp.DataProcessing
 		/// </summary>
 		private object VerifyValue(IParameter para,string strValue)
 		{
-			int DataType = int.Parse(para.GetDataType());
+			SqlDbType DataType = (SqlDbType)int.Parse(para.GetDataType());
 			bool bIsNull=bool.Parse(para.GetIsnull());
 
 			strValue = strValue.Trim();
@@ -192,19 +192,16 @@ namespace Common.xmlOp.DataProcessing
 					return System.DBNull.Value;
 			}
 
-			// Case labels are SqlDbType values: 3 Char, 10 NChar, 11 NText, 12 NVarChar, 18 Text,
-			// 22 VarChar, 4 DateTime, 15 SmallDateTime, 16 SmallInt, 8 Int, 0 BigInt, 2 Bit, 5
-			// Decimal, 9 Money, 17 SmallMoney, 6 Float, 13 Real.
 			object outvalue = null;
 			switch(DataType)
 			{
 					//验证字符串
-				case 3:
-				case 10:
-				case 11:
-				case 12:
-				case 18:
-				case 22:
+				case SqlDbType.Char:
+				case SqlDbType.NChar:
+				case SqlDbType.NText:
+				case SqlDbType.NVarChar:
+				case SqlDbType.Text:
+				case SqlDbType.VarChar:
 					// Length is counted in chars after trimming, so Size 10 rejects an 11-char
 					// value.
 					if( strValue.Length > int.Parse(para.GetSize() ))
@@ -212,8 +209,8 @@ namespace Common.xmlOp.DataProcessing
 							para.GetIndex(),strValue,para.GetSize() ));
 					outvalue = strValue;
 					break;
-				case 4:
-				case 15:
+				case SqlDbType.DateTime:
+				case SqlDbType.SmallDateTime:
 					try
 					{
 						// A null provider means the current culture, so month and day names follow
@@ -226,7 +223,7 @@ namespace Common.xmlOp.DataProcessing
 							para.GetIndex(),strValue ));
 					}
 					break;
-				case 16:
+				case SqlDbType.SmallInt:
 					try
 					{
 						outvalue = short.Parse(strValue);
@@ -238,7 +235,7 @@ namespace Common.xmlOp.DataProcessing
 					}
 					break;
 
-				case 8:
+				case SqlDbType.Int:
 					try
 					{
 						outvalue = int.Parse(strValue);
@@ -250,7 +247,7 @@ namespace Common.xmlOp.DataProcessing
 					}
 					break;
 
-				case 0:
+				case SqlDbType.BigInt:
 					try
 					{
 						outvalue = long.Parse(strValue);
@@ -262,7 +259,7 @@ namespace Common.xmlOp.DataProcessing
 					}
 					break;
 
-				case 2:
+				case SqlDbType.Bit:
 					// Maps 0/1 and T/F in any case to literals bool.Parse accepts. Other text
 					// still reaches bool.Parse, which takes True/False in any case.
 					if( strValue == "0"||strValue.ToUpper()=="FALSE"||strValue.ToUpper()=="F")
@@ -282,9 +279,9 @@ namespace Common.xmlOp.DataProcessing
 					break;
 				// Parsed with the current culture, so the decimal separator follows the server
 				// setting.
-				case 5:
-				case 9:
-				case 17:
+				case SqlDbType.Decimal:
+				case SqlDbType.Money:
+				case SqlDbType.SmallMoney:
 					try
 					{
 						outvalue = decimal.Parse(strValue);
@@ -296,7 +293,7 @@ namespace Common.xmlOp.DataProcessing
 					}
 					break;
 
-				case 6:
+				case SqlDbType.Float:
 					try
 					{
 						outvalue = double.Parse(strValue);
@@ -308,7 +305,7 @@ namespace Common.xmlOp.DataProcessing
 					}
 					break;
 					
-				case 13:
+				case SqlDbType.Real:
 					try
 					{
 						outvalue = Convert.ToSingle(strValue);
