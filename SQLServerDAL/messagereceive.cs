@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility;//Please add references
-using DBUtility;
 using Model;
 namespace SQLServerDAL
 {
