@@ -34,13 +34,10 @@ namespace SQLServerDAL
 		public bool Exists(int flid)
 		{
 			int isexit;
-			SqlParameter[] parameters;			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
 										new SqlParameter("@cn",SqlDbType.VarChar,500)};
-			
-			parameters = param;
 			
 			parameters[0].Value=" friendlink ";
 			parameters[1].Value=" where flid="+flid;
@@ -64,15 +61,11 @@ namespace SQLServerDAL
 		public int Add(Model.friendlink model)
 		{
 			int result;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@flid", SqlDbType.Int,4),
 										new SqlParameter("@flwebname", SqlDbType.VarChar,50),
 										new SqlParameter("@flweburl", SqlDbType.VarChar,200),
 										new SqlParameter("@flweblogourl", SqlDbType.VarChar,200)};
-			
-			parameters = param;
 			
 			parameters[0].Direction = ParameterDirection.Output;
 			
@@ -92,16 +85,12 @@ namespace SQLServerDAL
 		public void Update(Model.friendlink model)
 		{
 			int result;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@flid", SqlDbType.Int,4),
 										new SqlParameter("@flwebname", SqlDbType.VarChar,50),
 										new SqlParameter("@flweburl", SqlDbType.VarChar,200),
 										new SqlParameter("@flweblogourl", SqlDbType.VarChar,200),
 										new SqlParameter("@flwebadddate", SqlDbType.SmallDateTime)};
-			
-			parameters = param;
 			
 			parameters[0].Value=model.flid;
 			parameters[1].Value=model.flwebname;
@@ -118,14 +107,10 @@ namespace SQLServerDAL
 		public void Delete(int flid)
 		{
 			int result;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@td",SqlDbType.VarChar,10),
 										new SqlParameter("@id",SqlDbType.VarChar,10)};
-			
-			parameters = param;
 			
 			parameters[0].Value="friendlink";
 			parameters[1].Value="flid";
@@ -140,14 +125,10 @@ namespace SQLServerDAL
 		/// </summary>
 		public Model.friendlink GetModel(int flid)
 		{
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,1000)
 										};
-			
-			parameters = param;
 			
 			parameters[0].Value="friendlink";
 			parameters[1].Value=" where flid="+flid;
@@ -179,14 +160,10 @@ namespace SQLServerDAL
 		/// </summary>
 		public DataSet GetList(string w)
 		{
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,1000),
 										new SqlParameter("@tw",SqlDbType.VarChar,1000)
 										};
-			
-			parameters = param;
 			
 			parameters[0].Value=" friendlink ";
 			parameters[1].Value=w;
@@ -200,9 +177,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public DataSet GetList(int PageSize,int PageIndex,string strWhere,short siOrderType)
 		{
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tblName", SqlDbType.VarChar, 100),
 										new SqlParameter("@fldName", SqlDbType.VarChar, 255),
 										new SqlParameter("@fldCow", SqlDbType.VarChar, 100),
@@ -211,8 +186,6 @@ namespace SQLServerDAL
 										new SqlParameter("@PageIndex", SqlDbType.Int),
 										new SqlParameter("@OrderType", SqlDbType.Bit),
 										new SqlParameter("@strWhere", SqlDbType.VarChar,1000)};
-			
-			parameters = param;
 			
 			parameters[0].Value="friendlink";
 			parameters[1].Value="flid";
@@ -233,14 +206,9 @@ namespace SQLServerDAL
 		public int GetListCount(string strWhere)
 		{
 			int count;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,30),
 										new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
-			
-			
-			parameters = param;
 			
 			parameters[0].Value="friendlink";
 			parameters[1].Value=strWhere;

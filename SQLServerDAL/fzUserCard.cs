@@ -30,13 +30,10 @@ namespace SQLServerDAL
 		public bool Exists(int iUCFZId)
 		{
 			int isexit;
-			SqlParameter[] parameters;			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
 										new SqlParameter("@cn",SqlDbType.VarChar,500)};
-			
-			parameters = param;
 			
 			parameters[0].Value=" fzUserCard ";
 			parameters[1].Value=" where iCardId="+iUCFZId;
@@ -59,13 +56,10 @@ namespace SQLServerDAL
         public bool Exists(Guid userid)
         {
             int isexit;
-            SqlParameter[] parameters;
-            SqlParameter[] param = {
+            SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
 										new SqlParameter("@cn",SqlDbType.VarChar,500)};
-
-            parameters = param;
 
             parameters[0].Value = " fzUserCard ";
             parameters[1].Value = " where UserId='" + userid.ToString() + "'";
@@ -88,13 +82,9 @@ namespace SQLServerDAL
 		public int GetListCount(string strWhere)
 		{
 			int count;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,30),
 										new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
-
-            parameters = param;
 
             parameters[0].Value = "fzUserCard";
             parameters[1].Value = strWhere;
@@ -110,15 +100,11 @@ namespace SQLServerDAL
         public int Add(Model.fzUserCard model)
         {
             int result;
-            SqlParameter[] parameters;
-
-            SqlParameter[] param = {
+            SqlParameter[] parameters = {
 										new SqlParameter("@iUCFZId", SqlDbType.Int,4),
 										new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
 										new SqlParameter("@iCardId", SqlDbType.Int,4),
 										new SqlParameter("@dateCarddate", SqlDbType.SmallDateTime)};
-
-            parameters = param;
 
             parameters[0].Direction = ParameterDirection.Output;
 
@@ -139,13 +125,9 @@ namespace SQLServerDAL
         public void Update(Model.fzUserCard model)
         {
             int result;
-            SqlParameter[] parameters;
-
-            SqlParameter[] param = {
+            SqlParameter[] parameters = {
 										new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
 										new SqlParameter("@dateCarddate", SqlDbType.SmallDateTime)};
-
-            parameters = param;
             parameters[0].Value = model.UserId;
             parameters[1].Value = model.dateCarddate;
             DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out result);
@@ -158,14 +140,10 @@ namespace SQLServerDAL
         public void Delete(int iUCFZId)
         {
             int result;
-            SqlParameter[] parameters;
-
-            SqlParameter[] param = {
+            SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@td",SqlDbType.VarChar,10),
 										new SqlParameter("@id",SqlDbType.VarChar,10)};
-
-            parameters = param;
 
             parameters[0].Value = "fzUserCard";
             parameters[1].Value = "iUCFZId";
@@ -180,14 +158,10 @@ namespace SQLServerDAL
         /// </summary>
         public Model.fzUserCard GetModel(Guid userid)
         {
-            SqlParameter[] parameters;
-
-            SqlParameter[] param = {
+            SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,1000)
 										};
-
-            parameters = param;
 
             parameters[0].Value = "fzUserCard";
             parameters[1].Value = " where UserId='" + userid.ToString() + "'";
@@ -219,14 +193,10 @@ namespace SQLServerDAL
         /// </summary>
         public DataSet GetList(string w)
         {
-            SqlParameter[] parameters;
-
-            SqlParameter[] param = {
+            SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,1000),
 										new SqlParameter("@tw",SqlDbType.VarChar,1000)
 										};
-
-            parameters = param;
 
             parameters[0].Value = " fzUserCard ";
             parameters[1].Value = w;
@@ -240,9 +210,7 @@ namespace SQLServerDAL
         /// </summary>
         public DataSet GetList(int PageSize, int PageIndex, string strWhere, short siOrderType)
         {
-            SqlParameter[] parameters;
-
-            SqlParameter[] param = {
+            SqlParameter[] parameters = {
 										new SqlParameter("@tblName", SqlDbType.VarChar, 100),
 										new SqlParameter("@fldName", SqlDbType.VarChar, 255),
 										new SqlParameter("@fldCow", SqlDbType.VarChar, 100),
@@ -251,8 +219,6 @@ namespace SQLServerDAL
 										new SqlParameter("@PageIndex", SqlDbType.Int),
 										new SqlParameter("@OrderType", SqlDbType.Bit),
 										new SqlParameter("@strWhere", SqlDbType.VarChar,1000)};
-
-            parameters = param;
 
             parameters[0].Value = "fzUserCard";
             parameters[1].Value = "iUCFZId";

@@ -32,13 +32,10 @@ namespace SQLServerDAL
 		public bool Exists(int imrid)
 		{
 			int isexit;
-			SqlParameter[] parameters;			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
 										new SqlParameter("@cn",SqlDbType.VarChar,500)};
-			
-			parameters = param;
 			
 			parameters[0].Value=" messagereceive ";
 			parameters[1].Value=" where imrid="+imrid;
@@ -61,14 +58,9 @@ namespace SQLServerDAL
 		public int GetListCount(string strWhere)
 		{
 			int count;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,30),
 										new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
-			
-			
-			parameters = param;
 			
 			parameters[0].Value="messagereceive";
 			parameters[1].Value=strWhere;
@@ -84,16 +76,12 @@ namespace SQLServerDAL
 		public int Add(Model.messagereceive model)
 		{
 			int result;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@imrid", SqlDbType.Int,4),
 										new SqlParameter("@Suserid", SqlDbType.UniqueIdentifier,16),
 										new SqlParameter("@Ruserid", SqlDbType.UniqueIdentifier,16),
 										new SqlParameter("@vcSmessageTitle", SqlDbType.VarChar,50),
 										new SqlParameter("@textSmessageC", SqlDbType.Text)};
-			
-			parameters = param;
 			
 			parameters[0].Direction = ParameterDirection.Output;
 			
@@ -114,14 +102,10 @@ namespace SQLServerDAL
 		public void Update(Model.messagereceive model)
 		{
 			int result;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@imrid", SqlDbType.Int,4),
 										new SqlParameter("@bitWasteMessage", SqlDbType.Bit,1),
 										new SqlParameter("@bitNew", SqlDbType.Bit,1)};
-			
-			parameters = param;
 			
 			parameters[0].Value=model.imrid;
 			parameters[1].Value=model.bitWasteMessage;
@@ -136,14 +120,10 @@ namespace SQLServerDAL
 		public void Delete(int imrid)
 		{
 			int result;
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@td",SqlDbType.VarChar,10),
 										new SqlParameter("@id",SqlDbType.VarChar,10)};
-			
-			parameters = param;
 			
 			parameters[0].Value="messagereceive";
 			parameters[1].Value="imrid";
@@ -169,14 +149,10 @@ namespace SQLServerDAL
 		/// </summary>
 		public Model.messagereceive GetModel(int imrid)
 		{
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,1000)
 										};
-			
-			parameters = param;
 			
 			parameters[0].Value="messagereceive";
 			parameters[1].Value=" where imrid="+imrid;
@@ -231,14 +207,10 @@ namespace SQLServerDAL
 		/// </summary>
 		public DataSet GetList(string w)
 		{
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,1000),
 										new SqlParameter("@tw",SqlDbType.VarChar,1000)
 										};
-			
-			parameters = param;
 			
 			parameters[0].Value=" messagereceive ";
 			parameters[1].Value=w;
@@ -252,9 +224,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public DataSet GetList(int PageSize,int PageIndex,string strWhere,short siOrderType)
 		{
-			SqlParameter[] parameters;
-			
-			SqlParameter[] param = {
+			SqlParameter[] parameters = {
 										new SqlParameter("@tblName", SqlDbType.VarChar, 100),
 										new SqlParameter("@fldName", SqlDbType.VarChar, 255),
 										new SqlParameter("@fldCow", SqlDbType.VarChar, 100),
@@ -263,8 +233,6 @@ namespace SQLServerDAL
 										new SqlParameter("@PageIndex", SqlDbType.Int),
 										new SqlParameter("@OrderType", SqlDbType.Bit),
 										new SqlParameter("@strWhere", SqlDbType.VarChar,1000)};
-			
-			parameters = param;
 			
 			parameters[0].Value="messagereceive";
 			parameters[1].Value="imrid";
