@@ -18,23 +18,23 @@ namespace BLL
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
-		public bool Exists(string iCardId)
+		public bool Exists(string vcCardNo)
 		{
-			return dal.Exists(iCardId);
+			return dal.Exists(vcCardNo);
 		}
         /// <summary>
         /// 验证卡号和密码，并为用户加卡
         /// </summary>
-        public Boolean Exists(string iCardId, String cardPwd,Guid userId)
+        public Boolean Exists(string vcCardNo, String cardPwd,Guid userId)
         {
             cardPwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(cardPwd, "SHA1");
-            int cardexist = dal.Exists(iCardId, cardPwd);
+            int cardexist = dal.Exists(vcCardNo, cardPwd);
             //卡号存在
             if (cardexist > 0)
             {
                 try { 
                 //修改到期时间,这里这是默认每张卡正确输入的设置为往上有效期12 months
-                this.updateCardDate(System.DateTime.Now,iCardId);
+                this.updateCardDate(System.DateTime.Now,vcCardNo);
              
                 fzUserCard myfzUserCard=new fzUserCard();
                 if (myfzUserCard.Exists(cardexist))
@@ -44,7 +44,7 @@ namespace BLL
                 }
                 fzUserCard MyfzUserCard = new fzUserCard();
                 Model.fzUserCard MyMfzUserCard = new Model.fzUserCard();
-                MyMfzUserCard.iCardId = Convert.ToInt32(dal.GetCardId(iCardId));
+                MyMfzUserCard.iCardId = Convert.ToInt32(dal.GetCardId(vcCardNo));
                 MyMfzUserCard.UserId = userId;
                 MyMfzUserCard.dateCarddate = System.DateTime.Now.AddMonths(this.getCardDataPriod(MyMfzUserCard.iCardId));
                 //增持一条卡纪录
@@ -66,9 +66,9 @@ namespace BLL
                 return false; 
         }
         //更新用卡到期日:=分两种情况一种无效卡用户强制更新为现在-说明如果是买卡(手动修改数据库)，则查询记录大于零，如果是批量生成卡的则会查询记录都小于等于零
-        public void updateCardDate(DateTime shortDate, String vardNo)
+        public void updateCardDate(DateTime shortDate, String vcCardNo)
         {
-            dal.updateCardDate(shortDate, vardNo);
+            dal.updateCardDate(shortDate, vcCardNo);
 
         }
 
@@ -147,7 +147,7 @@ namespace BLL
 			return dal.GetList(PageSize,PageIndex,strWhere,siOrderType);
 		}
 
-        public int getCardDataPriod(int catid)
+        public int getCardDataPriod(int iCardId)
         {
             //此程序默认为升卡后周期为一年
             return 12; 

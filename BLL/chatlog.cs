@@ -75,14 +75,14 @@ namespace BLL
         /// <summary>
         /// 更新一条数据
         /// </summary>
-        public void Update(Model.chatlog MYMODEL)
+        public void Update(Model.chatlog model)
         {
-            dal.Update(MYMODEL);
+            dal.Update(model);
         }
 
-        public void Update2(Model.chatlog MYMODEL)
+        public void Update2(Model.chatlog model)
         {
-            dal.Update2(MYMODEL);
+            dal.Update2(model);
         }
 
 

@@ -17,11 +17,11 @@ namespace BLL {
         private static IDAL.IcomAddZP dal = DALFactory.DataAccess.CreatecomAddZP();
 
         /// <summary>
-        /// A non-numeric jlid parses to 0, so the filter becomes "where iZPId=0".
+        /// A non-numeric zpid parses to 0, so the filter becomes "where iZPId=0".
         /// </summary>
-        public void addjlclickcount(string jlid) {
+        public void addjlclickcount(string zpid) {
             int id;
-            int.TryParse(jlid, out id);
+            int.TryParse(zpid, out id);
             string w = " where iZPId=" + id;
             dal.addclickCount(w);
         }
@@ -38,7 +38,7 @@ namespace BLL {
         /// addzpcount, everyone else only while they have none.
         /// </summary>
         public bool checkUserZp(Guid userid, string[] rolestmp) {
-            bool b = default(bool);
+            bool b = false;
             int i = getZPNum(userid);
             userHelp uh = new userHelp();
             if (uh.checkURole(hashTablev.getComSupUser(), rolestmp)) {
@@ -55,11 +55,11 @@ namespace BLL {
         }
 
         /// <summary>
-        /// A non-numeric jlid reads the count for id 0, as in addjlclickcount.
+        /// A non-numeric zpid reads the count for id 0, as in addjlclickcount.
         /// </summary>
-        public int getjlclickcount(string jlid) {
+        public int getjlclickcount(string zpid) {
             int id;
-            int.TryParse(jlid, out id);
+            int.TryParse(zpid, out id);
             string w = " where iZPId=" + id;
             return dal.getclickCount(w);
         }
@@ -67,12 +67,12 @@ namespace BLL {
 
 
 
-        public bool Exists(int iCardId) {
-            return dal.Exists(iCardId);
+        public bool Exists(int iZPId) {
+            return dal.Exists(iZPId);
         }
 
-        public bool Exists(int iCardId, Guid userid) {
-            return dal.Exists(iCardId, userid);
+        public bool Exists(int iZPId, Guid userid) {
+            return dal.Exists(iZPId, userid);
         }
 
         #region BasicMethod
@@ -92,12 +92,12 @@ namespace BLL {
             dal.Update(model);
         }
 
-        public void Delete(int iCardId) {
-            dal.Delete(iCardId);
+        public void Delete(int iZPId) {
+            dal.Delete(iZPId);
         }
 
-        public Model.comAddZP GetModel(int iCardId) {
-            return dal.GetModel(iCardId);
+        public Model.comAddZP GetModel(int iZPId) {
+            return dal.GetModel(iZPId);
         }
 
         public DataSet GetList(Guid userid) {

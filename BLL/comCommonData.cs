@@ -32,8 +32,8 @@ namespace BLL {
         /// <summary>
         /// Delete takes an int key while GetModel and Exists take a user Guid.
         /// </summary>
-        public void Delete(int iCardId) {
-            dal.Delete(iCardId);
+        public void Delete(int iComCDID) {
+            dal.Delete(iComCDID);
         }
 
         public Model.comCommonData GetModel(Guid userid) {

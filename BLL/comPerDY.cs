@@ -15,9 +15,9 @@ namespace BLL
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
-		public bool Exists(int iCardId)
+		public bool Exists(int iPerDYID)
 		{
-			return dal.Exists(iCardId);
+			return dal.Exists(iPerDYID);
 		}
         /// <summary>
         ///只搜一次
@@ -74,19 +74,19 @@ namespace BLL
 		///<summary>
 		///删除一条数据
 		///</summary>
-		public void Delete(int iCardId)
+		public void Delete(int iPerDYID)
 		{			
-			dal.Delete(iCardId);
+			dal.Delete(iPerDYID);
 		}
 	
 		///<summary>
 		///得到一个对象实体
 		///</summary>
 
-		public Model.comPerDY GetModel(int iCardId)
+		public Model.comPerDY GetModel(int iPerDYID)
 		{
 			
-			return dal.GetModel(iCardId);
+			return dal.GetModel(iPerDYID);
 		}
 
 

@@ -33,16 +33,15 @@ namespace BLL {
             dal.Update(model);
         }
 
-        public void Delete(int iCardId) {
-            dal.Delete(iCardId);
+        public void Delete(int iUCFZId) {
+            dal.Delete(iUCFZId);
         }
 
         /// <summary>
-        /// Despite the parameter name, the lookup key is a Guid rather than the int card id used by
-        /// Delete.
+        /// Looks up the card record by its owner.
         /// </summary>
-        public Model.fzUserCard GetModel(Guid iCardId) {
-            return dal.GetModel(iCardId);
+        public Model.fzUserCard GetModel(Guid userid) {
+            return dal.GetModel(userid);
         }
 
         public DataSet GetList(string strWhere) {

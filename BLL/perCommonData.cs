@@ -80,9 +80,9 @@ namespace BLL
 		///<summary>
 		///删除一条数据
 		///</summary>
-		public void Delete(int iCardId)
+		public void Delete(int iPerCDId)
 		{			
-			dal.Delete(iCardId);
+			dal.Delete(iPerCDId);
 		}
 	
 		///<summary>

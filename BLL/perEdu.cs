@@ -16,9 +16,9 @@ namespace BLL
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
-		public bool Exists(int iCardId)
+		public bool Exists(int iEduID)
 		{
-			return dal.Exists(iCardId);
+			return dal.Exists(iEduID);
 		}
         /// <summary>
 		/// 得到该简历的数据总条数
@@ -53,18 +53,18 @@ namespace BLL
 		///<summary>
 		///删除一条数据
 		///</summary>
-		public void Delete(int iCardId)
+		public void Delete(int iJLId)
 		{			
-			dal.Delete(iCardId);
+			dal.Delete(iJLId);
 		}
 	
 		///<summary>
 		///得到一个对象实体
 		///</summary>
-		public Model.perEdu GetModel(int iCardId)
+		public Model.perEdu GetModel(int iEduID)
 		{
 			
-			return dal.GetModel(iCardId);
+			return dal.GetModel(iEduID);
 		}
 
 

@@ -7,8 +7,8 @@ namespace BLL {
     public class perJobJY {
 
         private static IDAL.IperJobJY dal = DALFactory.DataAccess.CreateperJobJY();
-        public bool Exists(int iCardId) {
-            return dal.Exists(iCardId);
+        public bool Exists(int iJobId) {
+            return dal.Exists(iJobId);
         }
         /// <summary>
         /// Counts the entries for one resume; the int id goes into the filter as plain digits.
@@ -30,12 +30,12 @@ namespace BLL {
             dal.Update(model);
         }
 
-        public void Delete(int iCardId) {
-            dal.Delete(iCardId);
+        public void Delete(int iJLId) {
+            dal.Delete(iJLId);
         }
 
-        public Model.perJobJY GetModel(int iCardId) {
-            return dal.GetModel(iCardId);
+        public Model.perJobJY GetModel(int iJobId) {
+            return dal.GetModel(iJobId);
         }
 
         /// <summary>

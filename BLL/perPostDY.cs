@@ -19,9 +19,9 @@ namespace BLL
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
-		public bool Exists(int iCardId)
+		public bool Exists(int iPostDYID)
 		{
-			return dal.Exists(iCardId);
+			return dal.Exists(iPostDYID);
 		}
 
 		/// <summary>
@@ -52,18 +52,18 @@ namespace BLL
 		///<summary>
 		///删除一条数据
 		///</summary>
-		public void Delete(int iCardId)
+		public void Delete(int iPostDYID)
 		{			
-			dal.Delete(iCardId);
+			dal.Delete(iPostDYID);
 		}
 	
 		///<summary>
 		///得到一个对象实体
 		///</summary>
-		public Model.perPostDY GetModel(int iCardId)
+		public Model.perPostDY GetModel(int iPostDYID)
 		{
 			
-			return dal.GetModel(iCardId);
+			return dal.GetModel(iPostDYID);
 		}
 
 

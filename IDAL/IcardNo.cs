@@ -11,7 +11,7 @@ namespace IDAL
 	{
 		bool Exists(string vcCardNo);
 		int Exists(string vcCardNo, string vcCardPwd);
-		void updateCardDate(DateTime shortDate, string vardNo);
+		void updateCardDate(DateTime shortDate, string vcCardNo);
 		string GetCardId(string vcCardNo);
 		int GetListCount(string strWhere);
 		int Add(Model.cardNo model);

@@ -9,7 +9,7 @@ namespace IDAL
 	/// </summary>
 	public interface IfzUserCard
 	{
-		bool Exists(int iUCFZId);
+		bool Exists(int iCardId);
 		bool Exists(Guid userid);
 		int GetListCount(string strWhere);
 		int Add(Model.fzUserCard model);

@@ -78,7 +78,7 @@ namespace SQLServerDAL
         }
 
         //更新期限时间
-        public void updateCardDate(DateTime shortDate, string vardNo)
+        public void updateCardDate(DateTime shortDate, string vcCardNo)
         {
             int outValue;
 
@@ -93,7 +93,7 @@ namespace SQLServerDAL
 
             arr[0].Value = " dateCardPeriod ";
             arr[1].Value = shortDate;
-            arr[2].Value = " where vcCardNo='" + vardNo.ToString().Replace("'", "''") + "'";
+            arr[2].Value = " where vcCardNo='" + vcCardNo.Replace("'", "''") + "'";
             arr[3].Value = " cardNo ";
 
             DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pupdatet, arr, out outValue);

@@ -27,7 +27,7 @@ namespace SQLServerDAL
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
-		public bool Exists(int iUCFZId)
+		public bool Exists(int iCardId)
 		{
 			int isexit;
 			SqlParameter[] parameters = {
@@ -36,7 +36,7 @@ namespace SQLServerDAL
 										new SqlParameter("@cn",SqlDbType.VarChar,500)};
 			
 			parameters[0].Value=" fzUserCard ";
-			parameters[1].Value=" where iCardId="+iUCFZId;
+			parameters[1].Value=" where iCardId="+iCardId;
 			parameters[2].Direction=ParameterDirection.Output;
 			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters, out isexit);
 			int isr=Convert.ToInt16(parameters[2].Value);
