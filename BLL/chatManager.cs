@@ -41,13 +41,13 @@ namespace BLL
         public static void delChatManager(Guid userid)
         {
            
-            string tmpr_comperuid = userid.ToString();
+            string struserid = userid.ToString();
             lock (chats)
             {
                 Dictionary<String, chatModel >.Enumerator tmpiterchat = BLL.chatManager.chats.GetEnumerator();
                 while (tmpiterchat.MoveNext())
                 {
-                    if (tmpiterchat.Current.Key.Contains(tmpr_comperuid))
+                    if (tmpiterchat.Current.Key.Contains(struserid))
                     {
                         BLL.chatManager.chats.Remove(tmpiterchat.Current.Key);
                         tmpiterchat = BLL.chatManager.chats.GetEnumerator();
@@ -80,12 +80,12 @@ namespace BLL
         public static Hashtable newChatQue = new Hashtable();
         public static Hashtable addnewChatQue(Guid comuserid, Guid peruserid,string yqcontent)
         {
-            string strcompeRMan = comuserid.ToString().Trim()+ "_" +peruserid.ToString().Trim();
+            string str_comperuid = comuserid.ToString().Trim()+ "_" +peruserid.ToString().Trim();
             lock (newChatQue)
             {
-                if (!newChatQue.Contains(strcompeRMan))
+                if (!newChatQue.Contains(str_comperuid))
                 {
-                    newChatQue.Add(strcompeRMan, yqcontent);
+                    newChatQue.Add(str_comperuid, yqcontent);
                 }
                 return (Hashtable)newChatQue.Clone();
             }
@@ -93,16 +93,16 @@ namespace BLL
 
         public static bool checknewChatQue(Guid comuserid, Guid peruserid)
         {
-            string strcompeRMan = comuserid.ToString().Trim() + "_" + peruserid.ToString().Trim();
-            return newChatQue.Contains(strcompeRMan);
+            string str_comperuid = comuserid.ToString().Trim() + "_" + peruserid.ToString().Trim();
+            return newChatQue.Contains(str_comperuid);
         }
 
         public static Hashtable delnewChatQue(Guid comuserid, Guid peruserid)
         {
-            string strcompeRMan = comuserid.ToString().Trim() + "_" + peruserid.ToString().Trim();
+            string str_comperuid = comuserid.ToString().Trim() + "_" + peruserid.ToString().Trim();
             lock (newChatQue)
             {
-                newChatQue.Remove(strcompeRMan);
+                newChatQue.Remove(str_comperuid);
 
                 return (Hashtable)newChatQue.Clone();
             }

@@ -11,12 +11,12 @@ namespace Common.CrystalReport
 		/*
 		 *加载报表文件，并以dataset中指定下标（0开始）的table作为数据源，返回ReportDocument
 		 */
-		public ReportDocument getReportDocument(string fielurl,DataSet ds,short tablen) 
+		public ReportDocument getReportDocument(string fileurl,DataSet ds,short tablen) 
 		{
 			// tablen is zero-based. The caller owns the returned document and is responsible for
 			// closing it.
 			ReportDocument m_crReportDocument =new ReportDocument();
-			m_crReportDocument.Load(fielurl);
+			m_crReportDocument.Load(fileurl);
 			m_crReportDocument.SetDataSource(ds.Tables[tablen]);
 			return m_crReportDocument;
 		}
@@ -24,10 +24,10 @@ namespace Common.CrystalReport
 		/*
 		 *加载报表文件，返回未绑定数据源的ReportDocument
 		 */
-		public ReportDocument getReportDocument(string fielurl) 
+		public ReportDocument getReportDocument(string fileurl) 
 		{
 			ReportDocument m_crReportDocument =new ReportDocument();
-			m_crReportDocument.Load(fielurl);
+			m_crReportDocument.Load(fileurl);
 			return m_crReportDocument;
 		}
 	}

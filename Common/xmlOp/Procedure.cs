@@ -13,7 +13,7 @@ namespace Common.xmlOp
 		private string proname;//存储过程名称
 		private string bascperv;//库限定符
 		private string connectTimeout;
-		private IList apps;
+		private IList parameters;
 
 		public string GetTitle()
 		{
@@ -49,7 +49,7 @@ namespace Common.xmlOp
 
 		public IList GetParameters()
 		{
-			return GetChildren(apps, out apps,typeof(Parameter),"Parameter");
+			return GetChildren(parameters, out parameters,typeof(Parameter),"Parameter");
 		}
 
 		/// <summary>
@@ -61,11 +61,11 @@ namespace Common.xmlOp
 		{
 			// Loads the parameter list if it has not been read yet. The first exact Name match
 			// wins; no match throws.
-			if( null == apps) 
+			if( null == parameters) 
 			{
 				GetParameters();
 			}
-			foreach( Parameter  item in apps)
+			foreach( Parameter  item in parameters)
 			{
 				if( item.GetName().Equals( name) ) 
 				{

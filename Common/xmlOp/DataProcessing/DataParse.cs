@@ -67,8 +67,6 @@ namespace Common.xmlOp.DataProcessing
 				updateCommand.CommandText = fileConf.GetSqlString();
 				updateCommand.CommandType = System.Data.CommandType.Text;
 
-				int iParIndex = 0;
-
 				// Output parameters take their values from importPara by Index, ordinary parameters
 				// from importData. Both are added under their configured names, so the SQL text must
 				// use those names.
@@ -85,7 +83,6 @@ namespace Common.xmlOp.DataProcessing
 					myParameter.Size=int.Parse(outpar.GetSize());
 
 					updateCommand.Parameters.Add(myParameter);
-					iParIndex++;
 				}
 			
 				foreach( Parameter par in pars )
@@ -99,7 +96,6 @@ namespace Common.xmlOp.DataProcessing
 					myParameter.Size=int.Parse(par.GetSize());
 
 					updateCommand.Parameters.Add(myParameter);
-					iParIndex++;
 				}
 
 				// One statement per row; the method always returns 0, and failures surface as
@@ -166,8 +162,8 @@ namespace Common.xmlOp.DataProcessing
 							i++;
 						}
 					}
-					int iResault=0;
-					return DbHelperSQL.RunProcedure( DbHelperSQL.GetConnection(dataname) ,pro.GetProName(),cmdParms,out iResault);
+					int rowsAffected=0;
+					return DbHelperSQL.RunProcedure( DbHelperSQL.GetConnection(dataname) ,pro.GetProName(),cmdParms,out rowsAffected);
 				}
 			}
 			return 0;
