@@ -26,7 +26,7 @@ namespace SQLServerDAL
         #region 添加栏目
         public string AddtClass(Model.Tb_Column mymodeltb)
         {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] tparameter ={ 
                                             new SqlParameter("@Parent_Id",SqlDbType.Int), 
                                             new SqlParameter("@Column_Name",SqlDbType.NVarChar,50),
@@ -35,7 +35,7 @@ namespace SQLServerDAL
             tparameter[0].Value = mymodeltb.Parent_ID;
             tparameter[1].Value = mymodeltb.Column_Name;
             tparameter[2].Value = mymodeltb.Column_Intro;
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "sp_Column_Insert", tparameter, out Listcount);
+            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "sp_Column_Insert", tparameter, out rowsAffected);
             if (result == 0) {
                 return "发生意外，请稍后再试！";
             }
@@ -63,7 +63,7 @@ namespace SQLServerDAL
         #region 修改栏目
         public string updateUpro(Model.Tb_Column mymodeltb)
         {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] tparameter ={ 
                                            new SqlParameter("@Column_id",SqlDbType.Int), //字段
                                            new SqlParameter("@Column_Name",SqlDbType.NVarChar,50),//名称
@@ -74,7 +74,7 @@ namespace SQLServerDAL
             tparameter[1].Value = mymodeltb.Column_Name;
             tparameter[2].Value = mymodeltb.Parent_ID;
             tparameter[3].Value = mymodeltb.Column_Intro;
-            int Result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "sp_Column_Update", tparameter, out Listcount);
+            int Result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "sp_Column_Update", tparameter, out rowsAffected);
             if(Result==0)
             {
                 return "操作成功！";
@@ -97,12 +97,12 @@ namespace SQLServerDAL
 
         public string delTclass(string id)
         {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] tparameter ={ 
                                            new SqlParameter("@Column_id",SqlDbType.Int) //字段
                                         };
             tparameter[0].Value = id;
-            int Result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "sp_Column_Delete", tparameter, out Listcount);
+            int Result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), "sp_Column_Delete", tparameter, out rowsAffected);
             if(Result==0)
             {
                 return "操作成功！";
@@ -126,7 +126,7 @@ namespace SQLServerDAL
 
         public string checkIDclass(string Column_id)
         {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] iparameter ={ 
                                           new SqlParameter("@td",SqlDbType.VarChar,50), //字段
                                           new SqlParameter("@tn",SqlDbType.VarChar,50), //表名
@@ -139,7 +139,7 @@ namespace SQLServerDAL
             iparameter[1].Value = " tb_column ";
             iparameter[2].Value = " where Column_id=" + columnId;
             iparameter[3].Direction = ParameterDirection.Output;
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), preturnid, iparameter, out Listcount);
+            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), preturnid, iparameter, out rowsAffected);
             return iparameter[3].Value.ToString();        
         }  
         #endregion
@@ -147,7 +147,7 @@ namespace SQLServerDAL
         #region 获取该ID的栏目名称
         public string checkIDName(string Column_id)
         {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] iparameter ={ 
                                           new SqlParameter("@td",SqlDbType.VarChar,50), //字段
                                           new SqlParameter("@tn",SqlDbType.VarChar,50), //表名
@@ -160,7 +160,7 @@ namespace SQLServerDAL
             iparameter[1].Value = " tb_column ";
             iparameter[2].Value = " where Column_id=" + columnId;
             iparameter[3].Direction = ParameterDirection.Output;
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), preturnid, iparameter, out Listcount);
+            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), preturnid, iparameter, out rowsAffected);
             return iparameter[3].Value.ToString();        
         }
         #endregion 

@@ -24,7 +24,7 @@ namespace SQLServerDAL
             string tn = " aspnet_Membership ";
             string sql = " where DATEADD(Hour,8,CreateDate)>='" + dt.ToShortDateString() + "' and DATEADD(Hour,8,CreateDate)<='" + dt.ToShortDateString() + " 23:59:59'";
           
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -32,7 +32,7 @@ namespace SQLServerDAL
             };
             parameters[0].Value = tn;
             parameters[1].Value = sql;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
         /// <summary>
         /// 查询今天某个时段有几个登录用户
@@ -45,7 +45,7 @@ namespace SQLServerDAL
             int.TryParse(tm, out hour);
             string sql = " where dateadd(Hour,8,LastLoginDate)>='" + DateTime.Now.ToShortDateString() + "' and dateadd(Hour,8,LastLoginDate)<='" + DateTime.Now.ToShortDateString() + " 23:59:59' and substring(convert(char(10),dateadd(Hour,8,LastLoginDate),024),1,2)=" + hour;
           
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -53,7 +53,7 @@ namespace SQLServerDAL
             };
             parameters[0].Value = tn;
             parameters[1].Value = sql;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
         /// <summary>
         /// 某天的登录用户数
@@ -64,7 +64,7 @@ namespace SQLServerDAL
         {
             string tn = " aspnet_Membership ";
             string sql = " where DATEADD(Hour,8,LastLoginDate)>='" + dt.ToShortDateString() + "' and DATEADD(Hour,8,LastLoginDate)<='" + dt.ToShortDateString() + " 23:59:59'"; 
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -72,7 +72,7 @@ namespace SQLServerDAL
             };
             parameters[0].Value = tn;
             parameters[1].Value = sql;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
 
          /// <summary>
@@ -84,7 +84,7 @@ namespace SQLServerDAL
             string tn = " cardNo ";
             string sql = " where dateCardPeriod>='" + dt.ToShortDateString() + "' and dateCardPeriod<='" + dt.ToShortDateString() + " 23:59:59'";
           
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -92,7 +92,7 @@ namespace SQLServerDAL
             };
             parameters[0].Value = tn;
             parameters[1].Value = sql;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
         /// <summary>
         /// 某天有几人提交过认证卡。
@@ -103,7 +103,7 @@ namespace SQLServerDAL
             string tn = " fzUserCard ";
             string sql = " where dateCarddate>='" + dt.ToShortDateString() + "' and dateCarddate<='" + dt.ToShortDateString() + " 23:59:59'";
             
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -111,7 +111,7 @@ namespace SQLServerDAL
             };
             parameters[0].Value = tn;
             parameters[1].Value = sql;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
          /// <summary>
          ///  查询已验证和未验证会员
@@ -127,7 +127,7 @@ namespace SQLServerDAL
             {
                 sql = " where dateCardPeriod is null";             
             }
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -135,7 +135,7 @@ namespace SQLServerDAL
             };
             parameters[0].Value = " cardNo ";
             parameters[1].Value = sql;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
 
 
@@ -154,7 +154,7 @@ namespace SQLServerDAL
             {
                 sql = " where  RoleId =( select RoleId from aspnet_Roles where RoleName='个人' ) ";
             }
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -162,11 +162,11 @@ namespace SQLServerDAL
             };
             parameters[0].Value = " aspnet_UsersInRoles ";
             parameters[1].Value = sql;
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
         public int getNOmemcomcount()
         {
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{
                     new SqlParameter("@tn", SqlDbType.VarChar, 30),
@@ -174,7 +174,7 @@ namespace SQLServerDAL
             };
             parameters[0].Value = " aspnet_Users ";
             parameters[1].Value = "";
-            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out i);
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
        /// <summary>
        /// 求得个简历各自数量

@@ -42,7 +42,7 @@ namespace SQLServerDAL
         /// </summary>
         public bool Exists(string vcCardNo)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -50,7 +50,7 @@ namespace SQLServerDAL
            };
             arr[0].Value = vcCardNo;
 
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexists, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexists, arr, out rowsAffected);
             if (c == 1)
             {
                 return true;
@@ -64,7 +64,7 @@ namespace SQLServerDAL
 
         public int Exists(string vcCardNo, string vcCardPwd)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -73,14 +73,14 @@ namespace SQLServerDAL
            };
             arr[0].Value = vcCardNo;
             arr[1].Value = vcCardPwd;
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexistspwd, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexistspwd, arr, out rowsAffected);
             return c;
         }
 
         //更新期限时间
         public void updateCardDate(DateTime shortDate, string vcCardNo)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -96,13 +96,13 @@ namespace SQLServerDAL
             arr[2].Value = " where vcCardNo='" + vcCardNo.Replace("'", "''") + "'";
             arr[3].Value = " cardNo ";
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pupdatet, arr, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pupdatet, arr, out rowsAffected);
 
         }
         //根据卡号获取CARDID
         public string GetCardId(string vcCardNo)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr1 = new SqlParameter[] 
             {
@@ -116,7 +116,7 @@ namespace SQLServerDAL
             arr1[2].Value = " where vcCardNo='" + (vcCardNo ?? "").Replace("'", "''") + "'";
             arr1[3].Direction = ParameterDirection.Output;
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.preturnid, arr1, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.preturnid, arr1, out rowsAffected);
 
             return arr1[3].Value.ToString();
         }
@@ -124,7 +124,7 @@ namespace SQLServerDAL
         //数据总记录数
         public int GetListCount(string strWhere)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = { 
                    new SqlParameter("@tn",System.Data.SqlDbType.VarChar,30),
@@ -133,7 +133,7 @@ namespace SQLServerDAL
             arr[0].Value = "cardNo";
             arr[1].Value = strWhere;
 
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pListCount, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pListCount, arr, out rowsAffected);
             return c;
         }
         /// <summary>
@@ -141,7 +141,7 @@ namespace SQLServerDAL
         /// </summary>
         public int Add(Model.cardNo model)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -153,7 +153,7 @@ namespace SQLServerDAL
             arr[1].Value = model.vcCardNo;
             arr[2].Value = model.vcCardPwd;
             arr[3].Value = model.vcCardCommerce;
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pinsert, arr, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pinsert, arr, out rowsAffected);
             return (int)arr[0].Value;
         }
         /// <summary>
@@ -161,7 +161,7 @@ namespace SQLServerDAL
         /// </summary>
         public void Update(Model.cardNo model)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -170,14 +170,14 @@ namespace SQLServerDAL
             };
             arr[0].Value = model.iCardId;
             arr[1].Value = model.vcCardPwd;
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pupdate, arr, out outValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pupdate, arr, out rowsAffected);
         }
         /// <summary>
         /// 删除一条数据
         /// </summary>
         public void Delete(int iCardId)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -189,7 +189,7 @@ namespace SQLServerDAL
             arr[1].Value = "iCardId";
             arr[2].Value = iCardId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), cardNo.pdel, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), cardNo.pdel, arr, out rowsAffected);
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace SQLServerDAL
         /// </summary>
         public bool Exists(int intchatlog)
         {
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
 					                        new SqlParameter("@tn", SqlDbType.VarChar,50),
 					                        new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -44,7 +44,7 @@ namespace SQLServerDAL
             parameters[0].Value = " chatlog ";
             parameters[1].Value = " where intchatlog=" + intchatlog;
             parameters[2].Direction = ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out totalCount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out rowsAffected);
 
             int result = Convert.ToInt16(parameters[2].Value);
             if (result == 1)
@@ -61,7 +61,7 @@ namespace SQLServerDAL
         /// </summary>
         public bool Exists(int intchatlog, Guid userid)
         {
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
 					                        new SqlParameter("@tn", SqlDbType.VarChar,50),
 					                        new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -69,7 +69,7 @@ namespace SQLServerDAL
             parameters[0].Value = " chatlog ";
             parameters[1].Value = " where intchatlog=" + intchatlog + " and comuserid='"+userid.ToString()+"'";
             parameters[2].Direction = ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out totalCount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out rowsAffected);
 
             int result = Convert.ToInt16(parameters[2].Value);
             if (result == 1)
@@ -83,7 +83,7 @@ namespace SQLServerDAL
         }
         public bool Exists(Guid userid,Guid tuserid)
         {
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
 					                        new SqlParameter("@tn", SqlDbType.VarChar,50),
 					                        new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -91,7 +91,7 @@ namespace SQLServerDAL
             parameters[0].Value = " chatlog ";
             parameters[1].Value = " where peruserid='"+tuserid.ToString()+"' and comuserid='" + userid.ToString() + "'";
             parameters[2].Direction = ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out totalCount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out rowsAffected);
 
             int result = Convert.ToInt16(parameters[2].Value);
             if (result == 1)
@@ -109,14 +109,14 @@ namespace SQLServerDAL
         /// </summary>
         public int GetListCount(string strWhere)
         {
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,30),
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
             parameters[0].Value = "chatlog";
             parameters[1].Value = strWhere;
                         
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out totalCount); ;
+            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected); ;
             return result;
         }
         #endregion
@@ -125,7 +125,7 @@ namespace SQLServerDAL
         /// </summary>
         public int Add(Model.chatlog model)
         {
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
 					                        new SqlParameter("@intchatlog", SqlDbType.Int,4),
 					                        new SqlParameter("@comuserid", SqlDbType.UniqueIdentifier,16),
@@ -136,7 +136,7 @@ namespace SQLServerDAL
             parameters[2].Value = model.peruserid;
             parameters[3].Value = model.chatcontent;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out totalCount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
             return (int)parameters[0].Value;
         }
         /// <summary>
@@ -144,7 +144,7 @@ namespace SQLServerDAL
         /// </summary>
         public void Update(Model.chatlog model)
         {
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
                                             new SqlParameter("@comuserid", SqlDbType.UniqueIdentifier,16),
 					                        new SqlParameter("@peruserid", SqlDbType.UniqueIdentifier,16),
@@ -155,7 +155,7 @@ namespace SQLServerDAL
             parameters[2].Value = model.chatcontent;
             parameters[3].Value = model.addlogtime;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out totalCount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out rowsAffected);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace SQLServerDAL
         /// </summary>
         public void Update2(Model.chatlog model)
         {
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
                                             new SqlParameter("@comuserid", SqlDbType.UniqueIdentifier,16),
 					                        new SqlParameter("@peruserid", SqlDbType.UniqueIdentifier,16),
@@ -174,7 +174,7 @@ namespace SQLServerDAL
             parameters[2].Value = model.chatcontent;
             parameters[3].Value = model.addlogtime;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate2, parameters, out totalCount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate2, parameters, out rowsAffected);
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace SQLServerDAL
         public void Delete(int intchatlog)
         {
 
-            int totalCount = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
 					                        new SqlParameter("@tn", SqlDbType.VarChar,50),
 					                        new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -192,7 +192,7 @@ namespace SQLServerDAL
             parameters[1].Value = "intchatlog";
             parameters[2].Value = intchatlog;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters, out totalCount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters, out rowsAffected);
 
         }
         /// <summary>

@@ -29,7 +29,7 @@ namespace SQLServerDAL
         /// </summary>
         public bool Exists(int iZPId)
         {
-            int i=0;
+            int rowsAffected=0;
             SqlParameter[] parameters = {
  					new SqlParameter("@tn", SqlDbType.VarChar, 50),
 					new SqlParameter("@tw", SqlDbType.VarChar, 2000),
@@ -38,7 +38,7 @@ namespace SQLServerDAL
             parameters[0].Value = " comAddZP ";      
             parameters[1].Value = " where iZPId="+iZPId;
             parameters[2].Direction=ParameterDirection.Output;
-             DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out i);
+             DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
                 int returnValue=Convert.ToInt16(parameters[2].Value);
                 if(returnValue==1)
                 {
@@ -54,7 +54,7 @@ namespace SQLServerDAL
         /// </summary>
         public bool Exists(int iZPId,Guid UserId)
         {
-            int i=0;
+            int rowsAffected=0;
             SqlParameter[] parameters = {
  					new SqlParameter("@tn", SqlDbType.VarChar, 50),
 					new SqlParameter("@tw", SqlDbType.VarChar, 2000),
@@ -63,7 +63,7 @@ namespace SQLServerDAL
             parameters[0].Value = " comAddZP ";      
             parameters[1].Value = " where iZPId="+iZPId+" and UserId='"+UserId+"'";
             parameters[2].Direction=ParameterDirection.Output;
-             DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out i);
+             DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
                 int returnValue=Convert.ToInt16(parameters[2].Value);
                 if(returnValue==1)
                 {
@@ -80,7 +80,7 @@ namespace SQLServerDAL
         /// <param name="strwhere">更新条件</param>
         public void addclickCount(string strwhere)
         {
-            int i=0;
+            int rowsAffected=0;
             SqlParameter[] parameters = {
 					new SqlParameter("@td", SqlDbType.VarChar, 50),
 					new SqlParameter("@tdw", SqlDbType.VarChar, 200),
@@ -90,7 +90,7 @@ namespace SQLServerDAL
             parameters[1].Value = " '+iclickcount+1+' ";
             parameters[2].Value = strwhere;
             parameters[3].Value = " comAddZP ";
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdatet,parameters,out i);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdatet,parameters,out rowsAffected);
         }
         /// <summary>
         /// 获取浏览次数
@@ -99,7 +99,7 @@ namespace SQLServerDAL
         /// <returns></returns>
         public int getclickCount(string strwhere)
         {
-            int i=0;
+            int rowsAffected=0;
             SqlParameter[] parameters = {
 					new SqlParameter("@td", SqlDbType.VarChar, 50),
 					new SqlParameter("@tn", SqlDbType.VarChar, 50),
@@ -109,7 +109,7 @@ namespace SQLServerDAL
             parameters[1].Value = " comAddZP ";
             parameters[2].Value = strwhere;
             parameters[3].Direction=ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),preturnid,parameters,out i);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),preturnid,parameters,out rowsAffected);
             return Convert.ToInt32(parameters[3].Value);
         }
         #region 列表统计
@@ -118,13 +118,13 @@ namespace SQLServerDAL
 		/// </summary>
         public int GetListCount(string strWhere)
         {
-            int j = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {        
 					new SqlParameter("@tn", SqlDbType.VarChar, 30),            
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
             parameters[0].Value = "comAddZP";
             parameters[1].Value = strWhere;
-            int rows=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount,parameters, out j);
+            int rows=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount,parameters, out rowsAffected);
             return rows;
         }
 		#endregion
@@ -133,7 +133,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.comAddZP model)
 		{
-            int i = 0;
+            int rowsAffected = 0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iZPId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -169,7 +169,7 @@ namespace SQLServerDAL
 			parameters[14].Value = model.vcPostYY2;
 			parameters[15].Value = model.vcPostYY2class;
             parameters[16].Value = model.siPostType;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out i);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
             return (int)parameters[0].Value;
 		}
 		/// <summary>
@@ -177,7 +177,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.comAddZP model)
 		{
-            int i = 0;
+            int rowsAffected = 0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iZPId", SqlDbType.Int,4),
 					new SqlParameter("@vcPostName", SqlDbType.VarChar,50),
@@ -213,7 +213,7 @@ namespace SQLServerDAL
 			parameters[14].Value = model.vcPostYY2class;
             parameters[15].Value = model.siPostType;
             parameters[16].Value = model.datepostupdate;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out i);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out rowsAffected);
 		}
 
 		/// <summary>
@@ -221,7 +221,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int iZPId)
 		{
-            int i = 0;
+            int rowsAffected = 0;
             
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
@@ -231,7 +231,7 @@ namespace SQLServerDAL
             parameters[0].Value="comAddZP";
             parameters[1].Value="iZPId";       
             parameters[2].Value=iZPId;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters,out i);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters,out rowsAffected);
 		}
 
 

@@ -30,7 +30,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(Guid UserId)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -38,7 +38,7 @@ namespace SQLServerDAL
 				parameters[0].Value = " comCommonData ";
 				parameters[1].Value =" where UserId='" + UserId.ToString() + "'";
 				parameters[2].Direction = ParameterDirection.Output ;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out id);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
 			int result=System.Convert.ToInt16(parameters[2].Value);
 			if(result==1)
 			{
@@ -57,13 +57,13 @@ namespace SQLServerDAL
 		/// </summary>
 		public int GetListCount(string strWhere)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,30),
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
 				parameters[0].Value = "comCommonData";
 				parameters[1].Value =strWhere;
-			int result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out id);
+			int result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 			return 	result;
 		}
 		/// <summary>
@@ -71,7 +71,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.comCommonData model)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iComCDID", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -109,7 +109,7 @@ namespace SQLServerDAL
 				parameters[15].Value = model.vcComFax;
 				parameters[16].Value = model.vcHYId;
 				parameters[17].Value = model.siComType;
-				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out id);
+				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out rowsAffected);
 				return (int)parameters[0].Value;
 		}
 		/// <summary>
@@ -117,7 +117,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.comCommonData model)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
 					new SqlParameter("@vcComName", SqlDbType.VarChar,50),
@@ -153,14 +153,14 @@ namespace SQLServerDAL
 				parameters[14].Value = model.vcComFax;
 				parameters[15].Value = model.vcHYId;
 				parameters[16].Value = model.siComType;
-				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters,out id);
+				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters,out rowsAffected);
 		}
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
 		public void Delete(int iComCDID)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -168,7 +168,7 @@ namespace SQLServerDAL
 				parameters[0].Value = "comCommonData";
 				parameters[1].Value = "iComCDID";
 				parameters[2].Value =iComCDID;
-				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters,out id);
+				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters,out rowsAffected);
 		}
 
 		/// <summary>

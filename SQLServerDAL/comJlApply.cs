@@ -30,7 +30,7 @@ namespace SQLServerDAL
         /// </summary>
         public bool Exists(int iApplyId)
         {
-            int Id;
+            int rowsAffected;
             SqlParameter[] parameters = {
                     new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -38,7 +38,7 @@ namespace SQLServerDAL
             parameters[0].Value = " comJlApply ";
             parameters[1].Value = " where iApplyId=" + iApplyId;
             parameters[2].Direction = ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pexists, parameters, out Id);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pexists, parameters, out rowsAffected);
             int flag = Convert.ToInt16(parameters[2].Value);
             if (flag == 1)
             {
@@ -53,7 +53,7 @@ namespace SQLServerDAL
 
         public bool Exists(int iApplyId, Guid userid)
         {
-            int Id;
+            int rowsAffected;
             SqlParameter[] parameters = {
                     new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -61,7 +61,7 @@ namespace SQLServerDAL
             parameters[0].Value = " comJlApply ";
             parameters[1].Value = " where iApplyId=" + iApplyId + " and UserId='" + userid + "'";
             parameters[2].Direction = ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pexists, parameters, out Id);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pexists, parameters, out rowsAffected);
             int flag = Convert.ToInt16(parameters[2].Value);
             if (flag == 1)
             {
@@ -75,13 +75,13 @@ namespace SQLServerDAL
 
         public int GetListCount(string strWhere)
         {
-            int Id;
+            int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,30),
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
             parameters[0].Value = "comJlApply";
             parameters[1].Value = strWhere;
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out Id);
+            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
             return result;
         }
         /// <summary>
@@ -90,7 +90,7 @@ namespace SQLServerDAL
         public int Add(Model.comJlApply model)
         {
 
-            int Id;
+            int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@iApplyId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -105,7 +105,7 @@ namespace SQLServerDAL
             parameters[4].Value = model.AddUserId;
             parameters[5].Value = model.textPJ;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pinsert, parameters, out Id);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pinsert, parameters, out rowsAffected);
 
             return ((int)parameters[0].Value);
 
@@ -116,7 +116,7 @@ namespace SQLServerDAL
         public void Update(Model.comJlApply model)
         {
 
-            int Id;
+            int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@iApplyId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -135,7 +135,7 @@ namespace SQLServerDAL
             parameters[6].Value = model.dateApplyTime;
             parameters[7].Value = model.textPJ;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pupdate, parameters, out Id);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pupdate, parameters, out rowsAffected);
         }
 
 
@@ -145,7 +145,7 @@ namespace SQLServerDAL
         public void Delete(int iApplyId)
         {
 
-            int Id;
+            int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -153,7 +153,7 @@ namespace SQLServerDAL
             parameters[0].Value = "comJlApply";
             parameters[1].Value = "iApplyId";
             parameters[2].Value = iApplyId;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pdel, parameters, out Id);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), comJlApply.pdel, parameters, out rowsAffected);
         }
 
 

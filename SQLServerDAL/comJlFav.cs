@@ -30,7 +30,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int jlid,Guid UserId)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -38,7 +38,7 @@ namespace SQLServerDAL
 				parameters[0].Value = " comJlFav ";
 				parameters[1].Value =" where jlid="+jlid+" and UserId='"+UserId.ToString()+"'";
 				parameters[2].Direction = ParameterDirection.Output ;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out id);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
 			int result=System.Convert.ToInt16(parameters[2].Value);
 			if(result==1)
 			{
@@ -57,13 +57,13 @@ namespace SQLServerDAL
 		/// </summary>
 		public int GetListCount(string strWhere)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,30),
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
 				parameters[0].Value = "comJlFav";
 				parameters[1].Value =strWhere;
-			int result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out id);
+			int result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 			return 	result;
 		}
 		/// <summary>
@@ -71,7 +71,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.comJlFav model)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iPostFavId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -83,7 +83,7 @@ namespace SQLServerDAL
 				parameters[2].Value = model.jlid;
 				parameters[3].Value = model.vcJltitle;
 				parameters[4].Value = model.vcAddJlPerName;
-				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out id);
+				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out rowsAffected);
 				return (int)parameters[0].Value;
 		}
 		/// <summary>
@@ -91,7 +91,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.comJlFav model)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iPostFavId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -107,14 +107,14 @@ namespace SQLServerDAL
 				parameters[4].Value = model.vcAddJlPerName;
 				parameters[5].Value = model.datePostFavTime;
 				parameters[6].Value = model.bitPostCheck;
-				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters,out id);
+				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters,out rowsAffected);
 		}
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
 		public void Delete(int iPostFavId)
 		{
-			int id;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -122,7 +122,7 @@ namespace SQLServerDAL
 				parameters[0].Value = "comJlFav";
 				parameters[1].Value = "iPostFavId";
 				parameters[2].Value =iPostFavId;
-				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters,out id);
+				DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters,out rowsAffected);
 		}
 
 		/// <summary>

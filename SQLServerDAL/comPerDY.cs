@@ -23,7 +23,7 @@ namespace SQLServerDAL {
         
 		#region  ExistsComPerDY
         public bool Exists(int iPerDYID) {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] tparameter ={ 
                                             new SqlParameter("@tn",SqlDbType.VarChar,50), //表名
                                             new SqlParameter("@tw",SqlDbType.VarChar,2000),//条件
@@ -32,7 +32,7 @@ namespace SQLServerDAL {
             tparameter[0].Value = " comPerDY ";
             tparameter[1].Value = " where iPerDYID=" + iPerDYID;
             tparameter[2].Direction = ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, tparameter, out Listcount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, tparameter, out rowsAffected);
 
             int result = Convert.ToInt16(tparameter[2].Value);
             if (result == 1) {
@@ -48,14 +48,14 @@ namespace SQLServerDAL {
         #region 记录数量
 
         public int GetListCount(string strWhere) {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] iparameter ={ 
                                            new SqlParameter("@tn",SqlDbType.VarChar,30), //表名
                                            new SqlParameter("@tw",SqlDbType.NVarChar,3900) //条件
                                         };
             iparameter[0].Value = "comPerDY";
             iparameter[1].Value = strWhere;
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, iparameter, out Listcount);
+            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, iparameter, out rowsAffected);
             return result;
         }
         #endregion
@@ -63,7 +63,7 @@ namespace SQLServerDAL {
 
 		#region  AddComPerDY
         public int Add(Model.comPerDY model) {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] parameter ={ 
                                           new SqlParameter("@iPerDYID",SqlDbType.Int,4),
                                           new SqlParameter("@UserId",SqlDbType.UniqueIdentifier,16),
@@ -103,14 +103,14 @@ namespace SQLServerDAL {
             parameter[16].Value = model.vcPostXZ;
             parameter[17].Value = model.vcPostSalary;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameter, out Listcount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameter, out rowsAffected);
             return (int)parameter[0].Value;
         }
         #endregion
 
 		#region  UpdateComPerDY
         public void Update(Model.comPerDY model) {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] parameter ={ 
                                           new SqlParameter("@iPerDYID",SqlDbType.Int,4),
                                           new SqlParameter("@iPerSearchName",SqlDbType.VarChar,50),
@@ -150,13 +150,13 @@ namespace SQLServerDAL {
             parameter[16].Value = model.vcPostXZ;
             parameter[17].Value = model.vcPostSalary;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameter, out Listcount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameter, out rowsAffected);
         }
         #endregion
 
 		#region  DeleteComPerDY
         public void Delete(int iPerDYID) {
-            int Listcount;
+            int rowsAffected;
             SqlParameter[] parameter ={ 
                                           new SqlParameter("@tn",SqlDbType.VarChar,50), //表名
                                           new SqlParameter("@td",SqlDbType.VarChar,10), //字段
@@ -165,7 +165,7 @@ namespace SQLServerDAL {
             parameter[0].Value = "comPerDY";
             parameter[1].Value = "iPerDYID";
             parameter[2].Value = iPerDYID;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameter, out Listcount);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameter, out rowsAffected);
         }
         #endregion
         #endregion  BasicMethod

@@ -31,7 +31,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int iPostid, int iJLId)
 		{
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -40,7 +40,7 @@ namespace SQLServerDAL
 			parameters[1].Value = " where iZPId=" + iPostid + " and iJLId=" + iJLId;
 			parameters[2].Direction = ParameterDirection.Output;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out rowsAffected);
 			int Col= Convert.ToInt16(parameters[2].Value);
 			if(Col==1)
 			{
@@ -56,7 +56,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int iCApplyId,Guid UserId)
 		{
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -65,7 +65,7 @@ namespace SQLServerDAL
             parameters[1].Value = " where iCApplyId=" + iCApplyId + " and UserId='" + UserId + "'";
 			parameters[2].Direction = ParameterDirection.Output;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out rowsAffected);
 			int Col= Convert.ToInt16(parameters[2].Value);
 			if(Col==1)
 			{
@@ -82,14 +82,14 @@ namespace SQLServerDAL
 		/// </summary>
 		public int GetListCount(string strWhere)
 		{
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,30),
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)
                                             };
             parameters[0].Value = "compostApplyH";
 			parameters[1].Value = strWhere;
-            int Col = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out result);
+            int Col = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
 			return Col;
 		}
        
@@ -99,7 +99,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.compostApplyH model)
 		{
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iCApplyId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -116,7 +116,7 @@ namespace SQLServerDAL
 			parameters[5].Value = model.iJLId;
 			parameters[6].Value = model.textapply;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
 			return (int)parameters[0].Value;
 		}
 
@@ -127,7 +127,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.compostApplyH model)
 		{
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iCApplyId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -153,7 +153,7 @@ namespace SQLServerDAL
 			parameters[9].Value = model.textapply;
 			parameters[10].Value = model.dateHfTime;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out rowsAffected);
 		}
 
 		/// <summary>
@@ -162,7 +162,7 @@ namespace SQLServerDAL
 		public void Delete(int iCApplyId)
 		{
 			
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -172,7 +172,7 @@ namespace SQLServerDAL
 			parameters[1].Value = "iCApplyId";
 			parameters[2].Value = iCApplyId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters, out rowsAffected);
 			
 		}
 
@@ -284,7 +284,7 @@ namespace SQLServerDAL
 		}
         public void updateFKDate(int id)
         {
-            int result=0;
+            int rowsAffected=0;
             SqlParameter[] parameters = {
 					new SqlParameter("@td", SqlDbType.VarChar,50),
 					new SqlParameter("@tdw", SqlDbType.VarChar,200),
@@ -296,7 +296,7 @@ namespace SQLServerDAL
             parameters[2].Value =" where iCApplyId=" + id;
             parameters[3].Value = " compostApplyH ";
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdatet, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdatet, parameters, out rowsAffected);
 
         }
 		#endregion  BasicMethod

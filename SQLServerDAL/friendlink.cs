@@ -33,7 +33,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int flid)
 		{
-			int isexit;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
@@ -42,7 +42,7 @@ namespace SQLServerDAL
 			parameters[0].Value=" friendlink ";
 			parameters[1].Value=" where flid="+flid;
 			parameters[2].Direction=ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters, out isexit);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters, out rowsAffected);
 			int isr=Convert.ToInt16(parameters[2].Value);
 			if(isr==1)
 			{
@@ -60,7 +60,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.friendlink model)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@flid", SqlDbType.Int,4),
 										new SqlParameter("@flwebname", SqlDbType.VarChar,50),
@@ -72,7 +72,7 @@ namespace SQLServerDAL
 			parameters[1].Value=model.flwebname;
 			parameters[2].Value=model.flweburl;
 			parameters[3].Value=model.flweblogourl;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out rowsAffected);
 			return (int) parameters[0].Value;
 			
 		}
@@ -84,7 +84,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.friendlink model)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@flid", SqlDbType.Int,4),
 										new SqlParameter("@flwebname", SqlDbType.VarChar,50),
@@ -97,7 +97,7 @@ namespace SQLServerDAL
 			parameters[2].Value=model.flweburl;
 			parameters[3].Value=model.flweblogourl;
 			parameters[4].Value=model.flwebadddate;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters, out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters, out rowsAffected);
 			
 		}
 
@@ -106,7 +106,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int flid)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@td",SqlDbType.VarChar,10),
@@ -116,7 +116,7 @@ namespace SQLServerDAL
 			parameters[1].Value="flid";
 			parameters[2].Value=flid;
 			
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out rowsAffected);
 			
 		}
 
@@ -205,7 +205,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int GetListCount(string strWhere)
 		{
-			int count;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,30),
 										new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
@@ -213,7 +213,7 @@ namespace SQLServerDAL
 			parameters[0].Value="friendlink";
 			parameters[1].Value=strWhere;
 			
-			count=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out count);
+			int count = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 			return count;
 		}
 

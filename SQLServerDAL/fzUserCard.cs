@@ -29,7 +29,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int iCardId)
 		{
-			int isexit;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
@@ -38,7 +38,7 @@ namespace SQLServerDAL
 			parameters[0].Value=" fzUserCard ";
 			parameters[1].Value=" where iCardId="+iCardId;
 			parameters[2].Direction=ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters, out isexit);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters, out rowsAffected);
 			int isr=Convert.ToInt16(parameters[2].Value);
 			if(isr==1)
 			{
@@ -55,7 +55,7 @@ namespace SQLServerDAL
 		/// </summary>
         public bool Exists(Guid userid)
         {
-            int isexit;
+            int rowsAffected;
             SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
@@ -64,7 +64,7 @@ namespace SQLServerDAL
             parameters[0].Value = " fzUserCard ";
             parameters[1].Value = " where UserId='" + userid.ToString() + "'";
             parameters[2].Direction = ParameterDirection.Output;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out isexit);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, parameters, out rowsAffected);
             int isr = Convert.ToInt16(parameters[2].Value);
             if (isr == 1)
             {
@@ -81,7 +81,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int GetListCount(string strWhere)
 		{
-			int count;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,30),
 										new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
@@ -89,7 +89,7 @@ namespace SQLServerDAL
             parameters[0].Value = "fzUserCard";
             parameters[1].Value = strWhere;
 
-            count = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out count);
+            int count = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
             return count;
         }
 
@@ -99,7 +99,7 @@ namespace SQLServerDAL
         /// </summary>
         public int Add(Model.fzUserCard model)
         {
-            int result;
+            int rowsAffected;
             SqlParameter[] parameters = {
 										new SqlParameter("@iUCFZId", SqlDbType.Int,4),
 										new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -112,7 +112,7 @@ namespace SQLServerDAL
             parameters[2].Value = model.iCardId;
             parameters[3].Value = model.dateCarddate;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
             return (int)parameters[0].Value;
 
         }
@@ -124,13 +124,13 @@ namespace SQLServerDAL
         /// </summary>
         public void Update(Model.fzUserCard model)
         {
-            int result;
+            int rowsAffected;
             SqlParameter[] parameters = {
 										new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
 										new SqlParameter("@dateCarddate", SqlDbType.SmallDateTime)};
             parameters[0].Value = model.UserId;
             parameters[1].Value = model.dateCarddate;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out rowsAffected);
 
         }
 
@@ -139,7 +139,7 @@ namespace SQLServerDAL
         /// </summary>
         public void Delete(int iUCFZId)
         {
-            int result;
+            int rowsAffected;
             SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@td",SqlDbType.VarChar,10),
@@ -149,7 +149,7 @@ namespace SQLServerDAL
             parameters[1].Value = "iUCFZId";
             parameters[2].Value = iUCFZId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters, out result);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters, out rowsAffected);
 
         }
 

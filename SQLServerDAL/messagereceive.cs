@@ -31,7 +31,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int imrid)
 		{
-			int isexit;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@tw",SqlDbType.VarChar,2000),
@@ -40,7 +40,7 @@ namespace SQLServerDAL
 			parameters[0].Value=" messagereceive ";
 			parameters[1].Value=" where imrid="+imrid;
 			parameters[2].Direction=ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters, out isexit);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters, out rowsAffected);
 			int isr=Convert.ToInt16(parameters[2].Value);
 			if(isr==1)
 			{
@@ -57,7 +57,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int GetListCount(string strWhere)
 		{
-			int count;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,30),
 										new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
@@ -65,7 +65,7 @@ namespace SQLServerDAL
 			parameters[0].Value="messagereceive";
 			parameters[1].Value=strWhere;
 			
-			count=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out count);
+			int count = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 			return count;
 		}
 
@@ -75,7 +75,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.messagereceive model)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@imrid", SqlDbType.Int,4),
 										new SqlParameter("@Suserid", SqlDbType.UniqueIdentifier,16),
@@ -89,7 +89,7 @@ namespace SQLServerDAL
 			parameters[2].Value=model.Ruserid;
 			parameters[3].Value=model.vcSmessageTitle;
 			parameters[4].Value=model.textSmessageC;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out rowsAffected);
 			return (int) parameters[0].Value;
 			
 		}
@@ -101,7 +101,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.messagereceive model)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@imrid", SqlDbType.Int,4),
 										new SqlParameter("@bitWasteMessage", SqlDbType.Bit,1),
@@ -110,7 +110,7 @@ namespace SQLServerDAL
 			parameters[0].Value=model.imrid;
 			parameters[1].Value=model.bitWasteMessage;
 			parameters[2].Value=model.bitNew;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters, out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters, out rowsAffected);
 			
 		}
 
@@ -119,7 +119,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int imrid)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 										new SqlParameter("@tn",SqlDbType.VarChar,50),
 										new SqlParameter("@td",SqlDbType.VarChar,10),
@@ -129,7 +129,7 @@ namespace SQLServerDAL
 			parameters[1].Value="imrid";
 			parameters[2].Value=imrid;
 			
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out rowsAffected);
 			
 		}
 

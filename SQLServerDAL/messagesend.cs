@@ -30,7 +30,7 @@ namespace SQLServerDAL
 		/// <returns>bool</returns>
 		public bool Exists(int imsid)
 		{
-			int parms;
+			int rowsAffected;
 			//存储过程pexists 返回值
 			SqlParameter[] para ={
 				new SqlParameter("@tn",SqlDbType.VarChar,50),
@@ -39,7 +39,7 @@ namespace SQLServerDAL
 			para[0].Value = " messagesend ";
             para[1].Value = " where imsid=" + imsid.ToString();
 			para[2].Direction = ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, para, out parms);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, para, out rowsAffected);
 			int result = System.Convert.ToInt16(para[2].Value);
 			if (result == 1)
 			{
@@ -54,14 +54,14 @@ namespace SQLServerDAL
 		//获取记录数
 		public int GetListCount(string strWhere)
 		{
-			int parms;
+			int rowsAffected;
 			SqlParameter[] para ={
 				new SqlParameter("@tn",SqlDbType.VarChar,30),
 				new SqlParameter("@tw",SqlDbType.NVarChar,3900)
 			};
 			para[0].Value = "messagesend";
 			para[1].Value = strWhere;
-			int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, para, out parms);
+			int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, para, out rowsAffected);
 			return result;
 		}
 
@@ -70,7 +70,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.messagesend model)
 		{
-			int Sparms = 0;
+			int rowsAffected = 0;
 			SqlParameter[] para ={
                     new SqlParameter("@imsid", SqlDbType.Int,4),
 					new SqlParameter("@Suserid",SqlDbType.UniqueIdentifier,16),
@@ -84,12 +84,12 @@ namespace SQLServerDAL
 			para[2].Value = model.Ruserid;
 			para[3].Value = model.vcSmessageTitle;
 			para[4].Value = model.textSmessageC;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, para, out Sparms);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, para, out rowsAffected);
 			return (int)para[0].Value;
 		}
         public void Update(int imsid, short v)
         {
-            int Sparms;
+            int rowsAffected;
             SqlParameter[] para ={
                 new SqlParameter("@td",SqlDbType.VarChar,50),
 			    new SqlParameter("@tdw",SqlDbType.VarChar,200),
@@ -100,14 +100,14 @@ namespace SQLServerDAL
             para[1].Value = v ;
             para[2].Value = " where imsid="+imsid.ToString() ;
             para[3].Value = " messagesend ";
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdatet, para, out Sparms);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdatet, para, out rowsAffected);
         }
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
 		public void Delete(int imsid)
 		{
-			int Sparms;
+			int rowsAffected;
 			SqlParameter[] para ={
 				new SqlParameter("@tn",SqlDbType.VarChar,50),
 				new SqlParameter("@td", SqlDbType.VarChar, 10),
@@ -116,7 +116,7 @@ namespace SQLServerDAL
 			para[0].Value = "messagesend";
 			para[1].Value = "imsid";
 			para[2].Value = imsid;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, para, out Sparms);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, para, out rowsAffected);
 		}
 
 

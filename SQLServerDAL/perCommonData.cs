@@ -31,7 +31,7 @@ namespace SQLServerDAL
 		/// </summary>
         public bool Exists(System.Guid UserId)
 		{
-			int i;
+			int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -40,7 +40,7 @@ namespace SQLServerDAL
             parameters[0].Value = " perCommonData ";
             parameters[1].Value = " where UserId='" + UserId + "'";
             parameters[2].Direction = ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pexists,parameters,out i);
+			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
             int result = Convert.ToInt16(parameters[2].Value);
             if (result == 1)
 			{
@@ -56,7 +56,7 @@ namespace SQLServerDAL
 		#region 插入照片
 		public void updatePhotoPer(Model.perCommonData model)
 		{
-			int i;
+			int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
 					new SqlParameter("@vcPhotoName", SqlDbType.VarChar,50),
@@ -66,7 +66,7 @@ namespace SQLServerDAL
 			parameters[1].Value = model.vcPhotoName;
 			parameters[2].Value = model.vcPhotoType;
 			parameters[3].Value = model.imgPhotoData;
-			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pPhotoUpdate,parameters,out i);
+			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pPhotoUpdate,parameters,out rowsAffected);
         }
 		#endregion
 
@@ -113,7 +113,7 @@ namespace SQLServerDAL
 		/// <returns></returns>
         public int GetListCount(string strWhere)
         {
-			int i;
+			int rowsAffected;
             SqlParameter[] parameters = 
 			{                    
 				new SqlParameter("@tn", SqlDbType.VarChar,30),
@@ -122,7 +122,7 @@ namespace SQLServerDAL
             parameters[0].Value = "perCommonData";
             parameters[1].Value = strWhere;
 			//调用存储过程
-            int I= DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out i);
+            int I= DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out rowsAffected);
              
 			return I;
         }
@@ -134,7 +134,7 @@ namespace SQLServerDAL
 		/// </summary>
         public int Add(Model.perCommonData model)
         {
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@iPerCDId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -162,7 +162,7 @@ namespace SQLServerDAL
             parameters[10].Value = model.vcContactContent2;
             parameters[11].Value = model.dateShool;
             parameters[12].Value = model.vcMarriage;
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pinsert, parameters, out i);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
             return  (int) parameters[0].Value;
         }
 		#endregion
@@ -173,7 +173,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.perCommonData model)
 		{
-			int i;
+			int rowsAffected;
             SqlParameter[] parameters = {
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
 					new SqlParameter("@vcPerName", SqlDbType.VarChar,20),
@@ -199,14 +199,14 @@ namespace SQLServerDAL
 			parameters[9].Value = model.vcContactContent2;
 			parameters[10].Value = model.dateShool;
 			parameters[11].Value = model.vcMarriage;
-			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pupdate,parameters,out i);
+			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pupdate,parameters,out rowsAffected);
 		}
 		#endregion
 
 		#region 更新密码
 		public void UpdatePwd(string uname)
 		{
-			int i;
+			int rowsAffected;
 			SqlParameter[] spParams = {
                                            new SqlParameter("@ApplicationName", SqlDbType.NVarChar, 256),
 										   new SqlParameter("@UserName", SqlDbType.NVarChar, 256),
@@ -221,7 +221,7 @@ namespace SQLServerDAL
 			spParams[3].Value= "<RESET_PASSWORD_SALT>";
 			spParams[4].Value = DateTime.UtcNow;
 			spParams[5].Value = 1;
-			 DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pudatepwd,spParams,out i);
+			 DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pudatepwd,spParams,out rowsAffected);
 		}
 		#endregion
 
@@ -231,7 +231,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int iPerCDId)
 		{
-			int i;
+			int rowsAffected;
 			SqlParameter[] parameters = new SqlParameter[]{
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -239,7 +239,7 @@ namespace SQLServerDAL
 			parameters[0].Value = "perCommonData";
 			parameters[1].Value = "iPerCDId";
 			parameters[2].Value =iPerCDId;
-			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pdel,parameters,out i);
+			DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pdel,parameters,out rowsAffected);
 		}
 		#endregion
 
@@ -359,7 +359,7 @@ namespace SQLServerDAL
         }
         public int GetListCountUINroles(string strWhere)
         {
-            int i;
+            int rowsAffected;
             SqlParameter[] parameters = 
 			{                    
 				new SqlParameter("@tn", SqlDbType.VarChar,30),
@@ -368,7 +368,7 @@ namespace SQLServerDAL
             parameters[0].Value = "aspnet_Users";
             parameters[1].Value = strWhere;
 			//调用存储过程
-            int I= DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out i);
+            int I= DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out rowsAffected);
              
 			return I;
         }

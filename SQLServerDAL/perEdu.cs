@@ -28,7 +28,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int iEduID)
 		{
-            int pReturnValue = 0; 
+            int rowsAffected = 0; 
             SqlParameter[] param =
                      {
 				        new SqlParameter("@tn", SqlDbType.VarChar, 50),
@@ -37,7 +37,7 @@ namespace SQLServerDAL
 				param[0].Value = " perEdu ";
 				param[1].Value = " where iEduID="+iEduID;
 				param[2].Direction = ParameterDirection.Output;
-				DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pexists, param, out pReturnValue);
+				DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pexists, param, out rowsAffected);
 			
 			short coun = Convert.ToInt16(param[2].Value);
 			if(coun==1)
@@ -55,7 +55,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int GetListCount(string strWhere)
 		{
-			int pReturncount = 0; 
+			int rowsAffected = 0; 
 			SqlParameter[] param =
 					{ 
 						new SqlParameter("@tn", SqlDbType.VarChar,30),
@@ -63,7 +63,7 @@ namespace SQLServerDAL
 					};
 			param[0].Value = "perEdu";
 			param[1].Value = strWhere;
-			int rows= DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pListCount, param, out pReturncount);
+			int rows= DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pListCount, param, out rowsAffected);
 
 			return rows;
 		}
@@ -73,7 +73,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.perEdu model)
 		{
-            int pReturnValue = 0;
+            int rowsAffected = 0;
 
             SqlParameter[] parameters = {
 					new SqlParameter("@iEduID", SqlDbType.Int,4),
@@ -96,7 +96,7 @@ namespace SQLServerDAL
             parameters[7].Value = model.vcCity;
             parameters[8].Value = model.textZYContent;
             parameters[9].Value = model.iJLId;
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pinsert, parameters, out pReturnValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
             return (int)parameters[0].Value;
 		}
 		/// <summary>
@@ -104,7 +104,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.perEdu model)
 		{
-            int pReturnValue=0;
+            int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iEduID", SqlDbType.Int,4),
 					new SqlParameter("@vcEduSchool", SqlDbType.VarChar,50),
@@ -127,7 +127,7 @@ namespace SQLServerDAL
 			parameters[8].Value = model.textZYContent;
 			parameters[9].Value = model.iJLId;
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pupdate, parameters, out pReturnValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pupdate, parameters, out rowsAffected);
 		}
 
 		/// <summary>
@@ -135,7 +135,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int iJLId)
 		{
-            int pReturnValue=0;
+            int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -144,7 +144,7 @@ namespace SQLServerDAL
 			parameters[1].Value = "iJLId";
 			parameters[2].Value = iJLId;
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pdel, parameters, out pReturnValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pdel, parameters, out rowsAffected);
 		}
 		/// <summary>
 		/// 得到一个对象实体

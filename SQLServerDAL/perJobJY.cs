@@ -34,7 +34,7 @@ namespace SQLServerDAL
         /// </summary>
         public bool Exists(int iJobId)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -46,7 +46,7 @@ namespace SQLServerDAL
             arr[1].Value = " where iJobId=" + iJobId.ToString();
             arr[2].Direction = ParameterDirection.Output;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pexists, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pexists, arr, out rowsAffected);
             int cn = Convert.ToInt16(arr[2].Value);
             if (cn == 1)
             {
@@ -61,7 +61,7 @@ namespace SQLServerDAL
         //数据总记录数
         public int GetListCount(string strWhere)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = { 
                    new SqlParameter("@tn",System.Data.SqlDbType.VarChar,30),
@@ -70,7 +70,7 @@ namespace SQLServerDAL
             arr[0].Value = "perJobJY";
             arr[1].Value = strWhere;
 
-            int c = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pListCount, arr, out outValue);
+            int c = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pListCount, arr, out rowsAffected);
             return c;
         }
 
@@ -79,7 +79,7 @@ namespace SQLServerDAL
         /// </summary>
         public int Add(Model.perJobJY model)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -100,7 +100,7 @@ namespace SQLServerDAL
             arr[6].Value = model.textJobZZ;
             arr[7].Value = model.iJLId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pinsert, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pinsert, arr, out rowsAffected);
             return (int)arr[0].Value;
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace SQLServerDAL
         /// </summary>
         public void Update(Model.perJobJY model)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr = new SqlParameter[] 
             {
@@ -129,14 +129,14 @@ namespace SQLServerDAL
             arr[6].Value = model.textJobZZ;
             arr[7].Value = model.iJLId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pupdate, arr, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pupdate, arr, out rowsAffected);
         }
         /// <summary>
         /// 删除一条数据
         /// </summary>
         public void Delete(int iJLId)
         {
-            int outValue;
+            int rowsAffected;
 
             SqlParameter[] arr1 = new SqlParameter[] 
             {
@@ -148,7 +148,7 @@ namespace SQLServerDAL
             arr1[1].Value = "iJLId";
             arr1[2].Value = iJLId;
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pdel, arr1, out outValue);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pdel, arr1, out rowsAffected);
         }
 
         /// <summary>

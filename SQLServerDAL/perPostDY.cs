@@ -29,7 +29,7 @@ namespace SQLServerDAL
 		/// <returns>bool</returns>
 		public bool Exists(int iPostDYID)
 		{
-			int parms;
+			int rowsAffected;
 			//存储过程pexists 返回值
 			SqlParameter[] para ={
 				new SqlParameter("@tn",SqlDbType.VarChar,50),
@@ -38,7 +38,7 @@ namespace SQLServerDAL
 			para[0].Value = " perPostDY ";
             para[1].Value = " where iPostDYID=" + iPostDYID.ToString();
 			para[2].Direction = ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, para, out parms);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists, para, out rowsAffected);
 			int result = System.Convert.ToInt16(para[2].Value);
 			if (result == 1)
 			{
@@ -53,14 +53,14 @@ namespace SQLServerDAL
 		//获取记录数
 		public int GetListCount(string strWhere)
 		{
-			int parms;
+			int rowsAffected;
 			SqlParameter[] para ={
 				new SqlParameter("@tn",SqlDbType.VarChar,30),
 				new SqlParameter("@tw",SqlDbType.NVarChar,3900)
 			};
 			para[0].Value = "perPostDY";
 			para[1].Value = strWhere;
-			int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, para, out parms);
+			int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, para, out rowsAffected);
 			return result;
 		}
 
@@ -69,7 +69,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.perPostDY model)
 		{
-			int Sparms = 0;
+			int rowsAffected = 0;
 			SqlParameter[] para ={
                      new SqlParameter("@iPostDYID", SqlDbType.Int,4),
                         new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -107,7 +107,7 @@ namespace SQLServerDAL
 			para[14].Value = model.vcPostXZ;
 			para[15].Value = model.vcPostWorkHis;
 			para[16].Value = model.vcXLId;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, para, out Sparms);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, para, out rowsAffected);
 			return (int)para[0].Value;
 		}
 
@@ -117,7 +117,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.perPostDY model)
 		{
-			int Sparms;
+			int rowsAffected;
 			SqlParameter[] para ={
 					new SqlParameter("@iPostDYID",SqlDbType.Int,4),
 					new SqlParameter("@UserId",SqlDbType.UniqueIdentifier,16),
@@ -155,7 +155,7 @@ namespace SQLServerDAL
 			para[15].Value = model.vcPostWorkHis;
 			para[16].Value = model.vcXLId;
 			para[17].Value = model.dateUpdateTime;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, para, out Sparms);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, para, out rowsAffected);
 		}
 
 		/// <summary>
@@ -163,7 +163,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int iPostDYID)
 		{
-			int Sparms;
+			int rowsAffected;
 			SqlParameter[] para ={
 				new SqlParameter("@tn",SqlDbType.VarChar,50),
 				new SqlParameter("@td", SqlDbType.VarChar, 10),
@@ -172,7 +172,7 @@ namespace SQLServerDAL
 			para[0].Value = "perPostDY";
 			para[1].Value = "iPostDYID";
 			para[2].Value = iPostDYID;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, para, out Sparms);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, para, out rowsAffected);
 		}
 
 

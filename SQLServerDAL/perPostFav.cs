@@ -30,7 +30,7 @@ namespace SQLServerDAL
 		/// <returns>1 is true  or 0 is false</returns>
 		public bool Exists(int postId,System.Guid UserId )
 		{	 				
-			int irs;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -40,7 +40,7 @@ namespace SQLServerDAL
 			parameters[1].Value = " where postId="+postId+" and UserId='"+UserId+"'";
 			parameters[2].Direction = ParameterDirection.Output;
 
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists,parameters, out rowsAffected);
 			int count = System.Convert.ToInt16(parameters[2].Value);
 			if(count==1)
 			{
@@ -56,13 +56,13 @@ namespace SQLServerDAL
 		/// </summary>
         public int GetListCount(string strWhere)
 		{		
-			int irs;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,30),
 					new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
 			parameters[0].Value = "perPostFav";
 			parameters[1].Value = strWhere;
-			int Result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out irs);
+			int Result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 			return Result;
 		}
 		/// <summary>
@@ -70,7 +70,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.perPostFav model)
 		{
-			int irs;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iPostFavId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -84,7 +84,7 @@ namespace SQLServerDAL
 			parameters[3].Value = model.vcpostName;
 			parameters[4].Value = model.vcpostComName;
 						
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert,parameters, out rowsAffected);
 			return (int)parameters[0].Value;
 		}
 		/// <summary>
@@ -92,7 +92,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.perPostFav model)
 		{
-			int irs;			
+			int rowsAffected;			
 			SqlParameter[] parameters = {
 					new SqlParameter("@iPostFavId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -107,7 +107,7 @@ namespace SQLServerDAL
 			parameters[4].Value = model.vcpostComName;
 			parameters[5].Value = model.bitPostCheck;
 						
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate,parameters, out rowsAffected);
 		}
 		/// <summary>
 		/// 删除一条数据
@@ -115,7 +115,7 @@ namespace SQLServerDAL
 		public void Delete(int iPostFavId)
 		{
 			
-			int irs;
+			int rowsAffected;
 						
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
@@ -126,7 +126,7 @@ namespace SQLServerDAL
 			parameters[1].Value = "iPostFavId";
 			parameters[2].Value = iPostFavId;
 						
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out rowsAffected);
 		}
 		/// <summary>
 		/// 得到一个对象实体

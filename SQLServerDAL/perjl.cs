@@ -34,7 +34,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int iJLId)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
                     new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -42,7 +42,7 @@ namespace SQLServerDAL
 			parameters[0].Value = " perjl ";
 			parameters[1].Value = " where iJLId="+iJLId;
 			parameters[2].Direction = ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
 			int c=Convert.ToInt16(parameters[2].Value);
 			if(c==1)
 			{
@@ -56,7 +56,7 @@ namespace SQLServerDAL
 
 		public bool Exists(int iJLId,Guid UserId)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
                     new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -64,7 +64,7 @@ namespace SQLServerDAL
 			parameters[0].Value = " perjl ";
 			parameters[1].Value=" where iJLId="+iJLId+" and UserId='"+UserId+"'";
 			parameters[2].Direction = ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
 			int c=Convert.ToInt16(parameters[2].Value);
 			if(c==1)
 			{
@@ -78,7 +78,7 @@ namespace SQLServerDAL
 
 		public void addJLclickCount(string strwhere)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@td", SqlDbType.VarChar,50),
 					new SqlParameter("@tdw", SqlDbType.VarChar,200),
@@ -89,12 +89,12 @@ namespace SQLServerDAL
 			parameters[1].Value = " '+iclickcount+1+' ";
 			parameters[2].Value = strwhere;
 			parameters[3].Value = " perjl ";
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdatet,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdatet,parameters,out rowsAffected);
 		}
 
 		public int getJLclickCount(string strwhere)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
                     new SqlParameter("@td", SqlDbType.VarChar,50),
 					new SqlParameter("@tn", SqlDbType.VarChar,50),				
@@ -106,7 +106,7 @@ namespace SQLServerDAL
 			parameters[1].Value = " perjl ";
 			parameters[2].Value =strwhere;		
 			parameters[3].Direction = ParameterDirection.Output;
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),preturnid,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),preturnid,parameters,out rowsAffected);
 			return Convert.ToInt32(parameters[3].Value);
 		}
 
@@ -117,7 +117,7 @@ namespace SQLServerDAL
 		/// <returns>记录数</returns>
 		public int GetListCount(string strWhere)
 		{
-			int outResult;
+			int rowsAffected;
 			SqlParameter[] parameters ={
 					 new SqlParameter("@tn", SqlDbType.VarChar ,30),
 					 new SqlParameter("@tw", SqlDbType.NVarChar ,3900)                                       
@@ -125,7 +125,7 @@ namespace SQLServerDAL
 			parameters[0].Value = "perjl";
 			parameters[1].Value = strWhere;
 					
-			int iReturnValue = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out outResult);
+			int iReturnValue = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
 			return iReturnValue;
 		}
 
@@ -135,7 +135,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.perjl model)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iJLId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -186,7 +186,7 @@ namespace SQLServerDAL
 			parameters[21].Value = model.vcenclass;
 			parameters[22].Value = model.vcenky;
 			
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pinsert,parameters,out rowsAffected);
 			return (int)parameters[0].Value;
 		}
 		/// <summary>
@@ -194,7 +194,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void  Update(Model.perjl model)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iJLId", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -246,7 +246,7 @@ namespace SQLServerDAL
 			parameters[22].Value = model.vcenky;
 			parameters[23].Value = model.dateJLupdate;
 			
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters,out result);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pupdate,parameters,out rowsAffected);
 		}
 
 		/// <summary>
@@ -254,7 +254,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int iJLId)
 		{
-			int result;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -264,7 +264,7 @@ namespace SQLServerDAL
 			parameters[1].Value = "iJLId";
 			parameters[2].Value = iJLId;
 					
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters,out result);		
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters,out rowsAffected);		
 			
 		}
 		

@@ -34,7 +34,7 @@ namespace SQLServerDAL
         /// <returns></returns>
         public bool Exists(int iPostid, System.Guid UserId)
         {
-            int pReturnValue = 0; 
+            int rowsAffected = 0; 
             SqlParameter[] param =
                      {
 				        new SqlParameter("@tn", SqlDbType.VarChar, 50),
@@ -43,7 +43,7 @@ namespace SQLServerDAL
 				param[0].Value = " perpostapply ";
 				param[1].Value = " where iZPId=" + iPostid + " and UserId='" + UserId + "'";
 				param[2].Direction = ParameterDirection.Output;
-				DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pexists, param, out pReturnValue);
+				DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pexists, param, out rowsAffected);
 			
 			short coun = Convert.ToInt16(param[2].Value);
 			if(coun==1)
@@ -63,7 +63,7 @@ namespace SQLServerDAL
         /// <returns></returns>
         public bool Exists2(int iapplyid, System.Guid UserId)
         {
-            int pReturnValue = 0;
+            int rowsAffected = 0;
             SqlParameter[] param =
                      {
 				        new SqlParameter("@tn", SqlDbType.VarChar, 50),
@@ -72,7 +72,7 @@ namespace SQLServerDAL
             param[0].Value = " perpostapply ";
             param[1].Value = " where iApplyId=" + iapplyid + " and UserId='" + UserId + "'";
             param[2].Direction = ParameterDirection.Output;
-            DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pexists, param, out pReturnValue);
+            DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pexists, param, out rowsAffected);
 
             short coun = Convert.ToInt16(param[2].Value);
             if (coun == 1)
@@ -89,7 +89,7 @@ namespace SQLServerDAL
         /// </summary>
         public int GetListCount(string strWhere)
         {
-            int pReturncount = 0; 
+            int rowsAffected = 0; 
             SqlParameter[] param =
 					{ 
 						new SqlParameter("@tn", SqlDbType.VarChar,30),
@@ -97,7 +97,7 @@ namespace SQLServerDAL
 					};
             param[0].Value = "perpostapply";
             param[1].Value = strWhere;
-            int rows= DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pListCount, param, out pReturncount);
+            int rows= DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pListCount, param, out rowsAffected);
 
             return rows;
         }
@@ -107,7 +107,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int Add(Model.perpostapply model)
 		{
-            int pReturnValue = 0;
+            int rowsAffected = 0;
 
             SqlParameter[] parameters = {
 					new SqlParameter("@iApplyId", SqlDbType.Int,4),
@@ -122,7 +122,7 @@ namespace SQLServerDAL
             parameters[3].Value = model.iJLId;
             parameters[4].Value = model.vcjltitle;
             parameters[5].Value = model.vczptitle;
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pinsert, parameters, out pReturnValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
             return (int)parameters[0].Value;
 		}
 		/// <summary>
@@ -130,7 +130,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.perpostapply model)
 		{
-            int pReturnValue=0;
+            int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@iZPId", SqlDbType.Int,4),
 					new SqlParameter("@iJLId", SqlDbType.Int,4),
@@ -141,7 +141,7 @@ namespace SQLServerDAL
 			parameters[2].Value = model.textapply;
 			parameters[3].Value = model.dateHfTime;
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pupdate, parameters, out pReturnValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pupdate, parameters, out rowsAffected);
 		}
 
 		/// <summary>
@@ -149,7 +149,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int iApplyId)
 		{
-            int pReturnValue=0;
+            int rowsAffected=0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@td", SqlDbType.VarChar,10),
@@ -158,7 +158,7 @@ namespace SQLServerDAL
 			parameters[1].Value = "iApplyId";
 			parameters[2].Value = iApplyId;
 
-            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pdel, parameters, out pReturnValue);
+            DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pdel, parameters, out rowsAffected);
 		}
 		/// <summary>
 		/// 得到一个对象实体

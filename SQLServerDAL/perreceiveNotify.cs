@@ -30,7 +30,7 @@ namespace SQLServerDAL
         /// 主键
         public bool Exists(int inotifyid)
 		{		
-			int irs;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -40,7 +40,7 @@ namespace SQLServerDAL
 			parameters[1].Value = " where inotifyid="+inotifyid;
 			parameters[2].Direction = ParameterDirection.Output;
 
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists,parameters, out rowsAffected);
 			int count = System.Convert.ToInt16(parameters[2].Value);
 			if(count==1)
 			{
@@ -58,7 +58,7 @@ namespace SQLServerDAL
 		/// <returns>1 is true  or 0 is false</returns>
 		public bool Exists(int inotifyid,System.Guid userid )
 		{	 				
-			int irs;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
 					new SqlParameter("@tw", SqlDbType.VarChar,2000),
@@ -68,7 +68,7 @@ namespace SQLServerDAL
 			parameters[1].Value = " where inotifyid="+inotifyid+" and UserId='"+userid+"'";
 			parameters[2].Direction = ParameterDirection.Output;
 
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pexists,parameters, out rowsAffected);
 			int count = System.Convert.ToInt16(parameters[2].Value);
 			if(count==1)
 			{
@@ -84,20 +84,20 @@ namespace SQLServerDAL
 		/// </summary>
         public int GetListCount(string strWhere)
 		{
-			int irs;
+			int rowsAffected;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,30),
 					new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
 			parameters[0].Value = "perreceiveNotify";
 			parameters[1].Value = strWhere;
-			int Result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out irs);
+			int Result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 			return Result;
 		}
         /// 增加一条数据
         /// 实体类
 		public int Add(Model.perreceiveNotify model)
 		{
-			int irs;
+			int rowsAffected;
 			SqlParameter[] parameters = {					
 					new SqlParameter("@inotifyid", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -112,14 +112,14 @@ namespace SQLServerDAL
 			parameters[3].Value = model.FromJLID;
 			parameters[4].Value = model.textNotify;
 						
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert,parameters, out rowsAffected);
 			return (int)parameters[0].Value;
 		}
         /// 更新一条数据
         /// 实体类
 		public void Update(Model.perreceiveNotify model)
 		{
-			int irs;			
+			int rowsAffected;			
 			SqlParameter[] parameters = {
 					new SqlParameter("@inotifyid", SqlDbType.Int,4),
 					new SqlParameter("@UserId", SqlDbType.UniqueIdentifier,16),
@@ -140,14 +140,14 @@ namespace SQLServerDAL
 			parameters[6].Value = model.dateNotify;
 			parameters[7].Value = model.bitNew;
 						
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate,parameters, out rowsAffected);
 		}
         /// 删除一条数据
         /// 主键
 		public void Delete(int inotifyid)
 		{
 			
-			int irs;
+			int rowsAffected;
 						
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
@@ -158,7 +158,7 @@ namespace SQLServerDAL
 			parameters[1].Value = "inotifyid";
 			parameters[2].Value = inotifyid;
 						
-			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out irs);
+			DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pdel,parameters, out rowsAffected);
 		}
 		/// <summary>
 		/// 得到一个对象实体
@@ -266,7 +266,7 @@ namespace SQLServerDAL
 		}
         public void UpdateOld(int inotifyid)
         {
-            int irs;
+            int rowsAffected;
 
             SqlParameter[] parameters = {
 					new SqlParameter("@td", SqlDbType.VarChar,50),
@@ -279,7 +279,7 @@ namespace SQLServerDAL
             parameters[2].Value = " where inotifyid=" + inotifyid;
             parameters[3].Value = " perreceiveNotify ";
 
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdatet, parameters, out irs);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdatet, parameters, out rowsAffected);
         }
 		#endregion  成员方法
 	}

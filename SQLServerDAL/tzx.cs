@@ -28,7 +28,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public int AddZx(Model.tzx mymodelzx)
 		{
-            int i = 0;
+            int rowsAffected = 0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tuid", SqlDbType.UniqueIdentifier,16),
 					new SqlParameter("@tzTitle", SqlDbType.VarChar,50),
@@ -38,7 +38,7 @@ namespace SQLServerDAL
 			parameters[1].Value = mymodelzx.tzTitle;
 			parameters[2].Value = mymodelzx.tzclassid;
 			parameters[3].Value = mymodelzx.tzContent;
-            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out i);
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pinsert, parameters, out rowsAffected);
 		}
     
        
@@ -47,7 +47,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public bool Exists(int tzid)
 		{
-            int i=0;
+            int rowsAffected=0;
             SqlParameter[] parameters = {
  					new SqlParameter("@tn", SqlDbType.VarChar, 50),
 					new SqlParameter("@tw", SqlDbType.VarChar, 2000),
@@ -56,7 +56,7 @@ namespace SQLServerDAL
             parameters[0].Value = " tzx ";      
             parameters[1].Value = " where tzid="+tzid;
             parameters[2].Direction=ParameterDirection.Output;
-             DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out i);
+             DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pexists,parameters,out rowsAffected);
                 int returnValue=Convert.ToInt16(parameters[2].Value);
                 if(returnValue==1)
                 {
@@ -72,7 +72,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Update(Model.tzx model)
 		{
-           int i = 0;
+           int rowsAffected = 0;
 			SqlParameter[] parameters = {
 					new SqlParameter("@tzid", SqlDbType.Int,4),
 					new SqlParameter("@tuid", SqlDbType.UniqueIdentifier,16),
@@ -86,7 +86,7 @@ namespace SQLServerDAL
 			parameters[3].Value = model.tzContent;
 			parameters[4].Value = model.tzclassid;
 			parameters[5].Value = model.tzStartTime;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out i);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pupdate, parameters, out rowsAffected);
 		}
 
 		/// <summary>
@@ -94,7 +94,7 @@ namespace SQLServerDAL
 		/// </summary>
 		public void Delete(int tzid)
 		{
-			int i = 0;
+			int rowsAffected = 0;
             
 			SqlParameter[] parameters = {
 					new SqlParameter("@tn", SqlDbType.VarChar,50),
@@ -104,7 +104,7 @@ namespace SQLServerDAL
             parameters[0].Value="tzx";
             parameters[1].Value="tzid";       
             parameters[2].Value=tzid;
-            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters,out i);
+            DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pdel, parameters,out rowsAffected);
 		}
 
 
@@ -194,13 +194,13 @@ namespace SQLServerDAL
         /// <returns></returns>
         public int GetListCount(string strWhere)
         {
-            int j = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {        
 					new SqlParameter("@tn", SqlDbType.VarChar, 30),            
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
             parameters[0].Value = "tzx";
             parameters[1].Value = strWhere;
-            int rows=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out j);
+            int rows=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
             return rows;
         }
         #endregion
