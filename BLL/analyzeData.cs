@@ -42,16 +42,15 @@ namespace BLL {
         public int getNOmemcomcountnocom() {
             // Free individual members: total minus the false-flag count minus the true-flag count.
             // Example: 100 total, 60 false, 25 true gives 15.
-            int com = dal.getNOmemcomcount(false);
+            int per = dal.getNOmemcomcount(false);
             int count = dal.getNOmemcomcount();
-            return count - com - this.getNOmemcomcountcom();
+            return count - per - this.getNOmemcomcountcom();
         }
 
         //个人的数量
         public int getpercount() {
             // Takes the count returned for false as the number of individuals.
-            int com = dal.getNOmemcomcount(false);
-            return com;
+            return dal.getNOmemcomcount(false);
         }
 
         //企业的数量＝企业会员数量＋企业免费会员

@@ -10,8 +10,7 @@ namespace BLL {
 
         private static IDAL.Iperjl dal = DALFactory.DataAccess.Createperjl();
         public int Add(Model.perjl model) {
-            int n = dal.Add(model);
-            return n;
+            return dal.Add(model);
         }
 
         public int getJLNum(Guid userid) {

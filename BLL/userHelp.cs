@@ -32,8 +32,7 @@ namespace BLL {
         /// Always returns the individual label; perName is not used.
         /// </summary>
         public string perRoleN(string perName) {
-            string rnames = "个人";
-            return rnames;
+            return "个人";
         }
 
 

@@ -73,8 +73,7 @@ namespace SQLServerDAL
            };
             arr[0].Value = vcCardNo;
             arr[1].Value = vcCardPwd;
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexistspwd, arr, out rowsAffected);
-            return c;
+            return DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pexistspwd, arr, out rowsAffected);
         }
 
         //更新期限时间
@@ -133,8 +132,7 @@ namespace SQLServerDAL
             arr[0].Value = "cardNo";
             arr[1].Value = strWhere;
 
-            int c = DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pListCount, arr, out rowsAffected);
-            return c;
+            return DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), cardNo.pListCount, arr, out rowsAffected);
         }
         /// <summary>
         /// 增加一条数据

@@ -116,8 +116,7 @@ namespace SQLServerDAL
             parameters[0].Value = "chatlog";
             parameters[1].Value = strWhere;
                         
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected); ;
-            return result;
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
         #endregion
         /// <summary>
@@ -263,8 +262,7 @@ namespace SQLServerDAL
             parameters[0].Value = " chatlog ";
             parameters[1].Value = w;
 
-            DataSet ds = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), plist, parameters, "ds");
-            return ds;
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), plist, parameters, "ds");
         }
 
         #endregion  BasicMethod

@@ -124,8 +124,7 @@ namespace SQLServerDAL
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
             parameters[0].Value = "comAddZP";
             parameters[1].Value = strWhere;
-            int rows=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount,parameters, out rowsAffected);
-            return rows;
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount,parameters, out rowsAffected);
         }
 		#endregion
         /// <summary>

@@ -63,8 +63,7 @@ namespace SQLServerDAL
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
 				parameters[0].Value = "comJlFav";
 				parameters[1].Value =strWhere;
-			int result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
-			return 	result;
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 		}
 		/// <summary>
 		/// 增加一条数据

@@ -55,8 +55,7 @@ namespace SQLServerDAL {
                                         };
             iparameter[0].Value = "comPerDY";
             iparameter[1].Value = strWhere;
-            int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, iparameter, out rowsAffected);
-            return result;
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, iparameter, out rowsAffected);
         }
         #endregion
 

@@ -89,8 +89,7 @@ namespace SQLServerDAL
                                             };
             parameters[0].Value = "compostApplyH";
 			parameters[1].Value = strWhere;
-            int Col = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
-			return Col;
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
 		}
        
 		

@@ -168,8 +168,7 @@ namespace SQLServerDAL
 			parameters[0].Value=" friendlink ";
 			parameters[1].Value=w;
 			
-			DataSet ds=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pGetModel,parameters,"ds");
-			return ds;
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pGetModel,parameters,"ds");
 		}
 
 		/// <summary>
@@ -196,8 +195,7 @@ namespace SQLServerDAL
 			parameters[6].Value=siOrderType;
 			parameters[7].Value=strWhere;
 			
-			DataSet ds=DBUtility.DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname),pPageList,parameters,"ds");
-			return ds;
+			return DBUtility.DbHelperSQL.RunProcedure(DBUtility.SQLHelper.GetConnection(dataname),pPageList,parameters,"ds");
 		}
 
 		/// <summary>
@@ -213,8 +211,7 @@ namespace SQLServerDAL
 			parameters[0].Value="friendlink";
 			parameters[1].Value=strWhere;
 			
-			int count = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
-			return count;
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 		}
 
 		#endregion

@@ -61,8 +61,7 @@ namespace SQLServerDAL
 			};
 			para[0].Value = "messagesend";
 			para[1].Value = strWhere;
-			int result = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, para, out rowsAffected);
-			return result;
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, para, out rowsAffected);
 		}
 
 		/// <summary>

@@ -122,9 +122,7 @@ namespace SQLServerDAL
             parameters[0].Value = "perCommonData";
             parameters[1].Value = strWhere;
 			//调用存储过程
-            int I= DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out rowsAffected);
-             
-			return I;
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out rowsAffected);
         }
 		#endregion
 
@@ -368,9 +366,7 @@ namespace SQLServerDAL
             parameters[0].Value = "aspnet_Users";
             parameters[1].Value = strWhere;
 			//调用存储过程
-            int I= DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out rowsAffected);
-             
-			return I;
+            return DBUtility.DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname), pListCount, parameters,out rowsAffected);
         }
 		#endregion
 

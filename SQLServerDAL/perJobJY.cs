@@ -70,8 +70,7 @@ namespace SQLServerDAL
             arr[0].Value = "perJobJY";
             arr[1].Value = strWhere;
 
-            int c = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pListCount, arr, out rowsAffected);
-            return c;
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), perJobJY.pListCount, arr, out rowsAffected);
         }
 
         /// <summary>

@@ -62,8 +62,7 @@ namespace SQLServerDAL
 					new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
 			parameters[0].Value = "perPostFav";
 			parameters[1].Value = strWhere;
-			int Result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
-			return Result;
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 		}
 		/// <summary>
 		/// 增加一条数据

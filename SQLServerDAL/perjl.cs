@@ -125,8 +125,7 @@ namespace SQLServerDAL
 			parameters[0].Value = "perjl";
 			parameters[1].Value = strWhere;
 					
-			int iReturnValue = DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
-			return iReturnValue;
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
 		}
 
 

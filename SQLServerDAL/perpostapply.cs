@@ -97,9 +97,7 @@ namespace SQLServerDAL
 					};
             param[0].Value = "perpostapply";
             param[1].Value = strWhere;
-            int rows= DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pListCount, param, out rowsAffected);
-
-            return rows;
+            return DbHelperSQL.RunProcedure(DBUtility.DbHelperSQL.GetConnection(dataname),pListCount, param, out rowsAffected);
         }
         #endregion  ExtensionMethod
         /// <summary>

@@ -90,8 +90,7 @@ namespace SQLServerDAL
 					new SqlParameter("@tw",SqlDbType.NVarChar,3900)};
 			parameters[0].Value = "perreceiveNotify";
 			parameters[1].Value = strWhere;
-			int Result=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
-			return Result;
+			return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname),pListCount,parameters,out rowsAffected);
 		}
         /// 增加一条数据
         /// 实体类

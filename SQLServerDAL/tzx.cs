@@ -200,8 +200,7 @@ namespace SQLServerDAL
 					new SqlParameter("@tw", SqlDbType.NVarChar,3900)};
             parameters[0].Value = "tzx";
             parameters[1].Value = strWhere;
-            int rows=DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
-            return rows;
+            return DbHelperSQL.RunProcedure(DbHelperSQL.GetConnection(dataname), pListCount, parameters, out rowsAffected);
         }
         #endregion
 	}
