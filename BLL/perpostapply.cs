@@ -10,7 +10,7 @@ namespace BLL
 	/// </summary>
 	public class perpostapply
 	{
-		private static Iperpostapply dal = DataAccess.CreatecardPerpostapply();
+		private static Iperpostapply dal = DataAccess.Createperpostapply();
 		public perpostapply()
 		{}
 

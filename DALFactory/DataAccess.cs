@@ -81,7 +81,7 @@ namespace DALFactory
 		{
 			return new SQLServerDAL.perJobJY();
 		}
-		public static Iperpostapply CreatecardPerpostapply()
+		public static Iperpostapply Createperpostapply()
 		{
 			return new SQLServerDAL.perpostapply();
 		}
