@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-	// Jobs that need no database: role helpers, option lists, who is online, chat sessions.
+	// What needs no database: role helpers, option lists, who is online, chat sessions.
 	public class NoDatabaseTests
 	{
 		[Fact]
