@@ -42,7 +42,6 @@ namespace BLL {
         public bool checkURole(string rolesList, string[] roles) {
             // Matching is exact and case-sensitive; entries around commas are not trimmed, so "a,
             // b" holds the role " b".
-            bool b = false;
             string[] comrol = rolesList.Split(',');
             // Null roles throw here; an empty array returns false.
             for (int i = 0; i < roles.Length; i++) {
@@ -53,20 +52,19 @@ namespace BLL {
                     }
                 }
             }
-            return b;
+            return false;
         }
         /// <summary>
         /// 判断登录用户角色是否在此用户集合里
         /// </summary>
         public bool checkURole(Hashtable rolesList, string[] roles) {
-            bool b = false;
             for (int i = 0; i < roles.Length; i++) {
                 // Only the user's role is trimmed; the table keys must match exactly.
                 if (rolesList.Contains(roles[i].Trim())) {
                     return true;
                 }
             }
-            return b;
+            return false;
         }
         public bool updateUserEmail(MembershipUser mymemberU, string emails) {
             // Returns false on any exception from UpdateUser; the Email property is already
