@@ -146,8 +146,8 @@ namespace BLL
 
         public static String returnYQcontent(System.Guid fromid ,System.Guid toid)
         {
-            string struserid = fromid.ToString().Trim()+"_"+toid.ToString().Trim();
-            return newChatQue[struserid].ToString();
+            string str_comperuid = fromid.ToString().Trim()+"_"+toid.ToString().Trim();
+            return newChatQue[str_comperuid].ToString();
             
         }
       
